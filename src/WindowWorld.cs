@@ -124,6 +124,18 @@ namespace ModernPhysics
         public const double circuitWidth = 5.6563739376770545;
 
         /// <summary>
+        /// The width w and height h of a panel.
+        /// </summary>
+        public struct Extent
+        {
+            public double w, h;
+            public Extent(double w, double h) { this.w = w; this.h = h; }
+        }
+
+        public static readonly Extent graph = new Extent(graphWidth, graphHeight);
+        public static readonly Extent sim = new Extent(simWidth, simHeight);
+
+        /// <summary>
         /// Just inside yExt0 = 4, so border lines at ±3.97 are not clipped at the edge of the view
         /// volume.
         /// </summary>
