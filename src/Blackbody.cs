@@ -408,10 +408,9 @@ namespace ModernPhysics
       dlgOutput.labelUnit2.Text = "watts/m*m*m";
 
       dlgOutput.labelValueName3.Text = "Wavelength at Maximum Radiance";
-      // lambdaMax is overwritten in nanometres here. It returns to metres only when drawGraph
-      // recomputes the peak.
-      lambdaMax = lambdaMax * 1.0E+9;
-      dlgOutput.labelValue3.Text = lambdaMax.ToString("0.000");
+      // lambdaMax stays in metres; only the shown value is in nanometres.
+      Double lambdaMaxnm = lambdaMax * 1.0E+9;
+      dlgOutput.labelValue3.Text = lambdaMaxnm.ToString("0.000");
       dlgOutput.labelUnit3.Text = "nm";
 
       dlgOutput.labelValueName4.Text = "Calculated Wavelength at Max.";
@@ -422,8 +421,7 @@ namespace ModernPhysics
       dlgOutput.labelUnit4.Text = "nm";
 
       dlgOutput.labelValueName5.Text = "Frequency at Maximum Radiance";
-      // The peak wavelength is converted back to metres for the frequency conversion.
-      Double freq = ConvertUnit.lambda2nu(lambdaMax * 1.0E-9);
+      Double freq = ConvertUnit.lambda2nu(lambdaMax);
       dlgOutput.labelValue5.Text = freq.ToString("E7");
       dlgOutput.labelUnit5.Text = "Hz";
 

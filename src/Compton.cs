@@ -289,10 +289,10 @@ namespace ModernPhysics
                 electron1.Draw();
                 Gl.glDisable(Gl.GL_LIGHTING);
                 Gl.glTranslated(-2.98, 0.0, 0.0);
-                // Clamped to 18 so that color[c + 2] stays in range. This relies on c being
+                // Clamped to 17 so that color[c + 2] stays in range. This relies on c being
                 // non-negative, and c is set by drawDiagram.
-                if (c >= 18)
-                    c = 18;
+                if (c >= 17)
+                    c = 17;
 
                 // The incident wave uses a colour two rows further along the table and a higher
                 // spatial frequency (8 against 5) than the scattered wave, showing that the
@@ -398,8 +398,8 @@ namespace ModernPhysics
 
             Gl.glPushMatrix();
             Gl.glTranslated(1.0, 1.0, 0.0);
-            if (c >= 18) 
-                c = 18;
+            if (c >= 17) 
+                c = 17;
 
             Gl.glColor3d(color[c + 2, 0], color[c + 2, 1], color[c + 2, 2]);
 

@@ -457,11 +457,11 @@ public class CrystalStructure : ISim {
 			case 0x333: {
 				Gl.glBegin(Gl.GL_TRIANGLES);
 				Gl.glColor4d(0.0, 0.8, 0.0, 0.8);
-				Gl.glVertex3d(-1.5, -0.75, -1.5);				// 1-->2
+				Gl.glVertex3d(-1.5, -0.5, -1.5);				// 1-->2
 				Gl.glColor4d(0.0, 0.0, 0.6, 0.8);				// |	| 
-				Gl.glVertex3d(-0.75, -1.5, -1.5);				// 3-->1
+				Gl.glVertex3d(-0.5, -1.5, -1.5);				// 3-->1
 				Gl.glColor4d(1.0, 0.5, 0.4, 0.8);				// Plane Index (333)
-				Gl.glVertex3d(-1.5, -1.5, -0.75);
+				Gl.glVertex3d(-1.5, -1.5, -0.5);
 				Gl.glEnd();
 				break;
 			}

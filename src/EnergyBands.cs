@@ -697,8 +697,7 @@ namespace ModernPhysics
 
                 fo.mainLabel.Text = "Energy Bands";
                 fo.labelValueName1.Text = "Distance Between Atoms";
-                // The value is b in metres shown in E7 format, while the unit reads Angstrom.
-                fo.labelValue1.Text = b.ToString("E7");
+                fo.labelValue1.Text = (b * 1e10).ToString("0.00");
                 fo.labelUnit1.Text = "Angstrom";
 
                 fo.labelValueName2.Text = "Potential";
@@ -762,8 +761,8 @@ namespace ModernPhysics
             {
                 // Values are taken only when the dialog was confirmed. They are used without any
                 // range check, and a value of a = 0 divides by zero in calculate.
-                b = fi.param1;
-                a = fi.param2;
+                b = fi.param1 * 1e-10;
+                a = fi.param2 * 1e-10;
                 V0 = fi.param3;
                 V0J = ConvertUnit.e2J(V0);
 

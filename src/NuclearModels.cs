@@ -66,33 +66,25 @@ namespace ModernPhysics
         {
             // The view is set to 0 by 0 before drawing.
             glWorld.setView(0, 0);
-            Point3D[,] pt = new Point3D[10, 20];
+            Point3D[,] pt = new Point3D[20, 41];
             Point3D[] poly = new Point3D[2];
             int r = 0, c = 0;
             double a = 1.5;
             double theta = 0.0, phi = 0.0;
             
             // points for  the left and right vertex of the ellipse
-            poly[0].x = 0;
-            poly[0].y = 0;
-            poly[0].z = a;
-
-            poly[1].x = 0;
-            poly[1].y = 0;
-            poly[1].z = -a;
+            poly[0] = new Point3D(0, 0, a);
+            poly[1] = new Point3D(0, 0, -a);
             // point of the ellipsoid in spherical coordinates
             for (theta = 0.1570796; theta < Math.PI; theta += 0.1570796)
             {
-                // Forty points per ring, 0 to 2π in π/20 steps.
+                // Forty-one points per ring, 0 to 2π in π/20 steps.
+                c = 0;
                 for (phi = 0.0; phi < 2.0 * Math.PI; phi += 0.1570796)
                 {
                     // a is the longest dimension
                     double alr = a * Math.Sin(theta);
-                    pt[r, c].x = alr * Math.Cos(phi);
-                    pt[r, c].y = alr * Math.Sin(phi);
-                    pt[r, c].z = a * Math.Cos(theta);
-                    // c is never reset for each ring, so it keeps growing past the 20 columns of
-                    // pt. The array has 10 rows against 19 rings.
+                    pt[r, c] = new Point3D(alr * Math.Cos(phi), alr * Math.Sin(phi), a * Math.Cos(theta));
                     c++;
                 }
                 r++;
@@ -112,6 +104,7 @@ namespace ModernPhysics
             Gl.glVertex3d(0.0, 0.0, a);
             Gl.glVertex3d(pt[0, 0].x, pt[0, 0].y, pt[0, 0].z);
             Gl.glVertex3d(pt[0, 1].x, pt[0, 1].y, pt[0, 1].z);
+            Gl.glEnd();
             Gl.glPopMatrix();
         }
 

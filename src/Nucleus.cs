@@ -101,16 +101,16 @@ namespace ModernPhysics
                                     // use radius 0.06 and centres about 2 units apart in y. The
                                     // last two are scaled down by 1.5 and moved lower.
                                     Sphere s1 = new Sphere(0.06, z - 4, y + 1, x);
-                                    s1.Draw();
+                                    s1.Draw2();
                                     Gl.glColor3d(1, 0, 0.1);
                                     Sphere s2 = new Sphere(0.06, z + 0.4 - 4, y - 1, x);
-                                    s2.Draw();
+                                    s2.Draw2();
                                     Gl.glColor3d(0.9, 0.6, 0.1);
                                     Sphere s3 = new Sphere(0.03, ( z- 4) / 1.5 + 0.6, y / 1.5 - 2, x / 1.5);
-                                    s3.Draw();
+                                    s3.Draw2();
                                     Gl.glColor3d(0.9, 0.6, 0.1);
                                     Sphere s4 = new Sphere(0.03, (z - 4) / 1.5 + 0.7, y / 1.5 - 3, x / 1.5);
-                                    s4.Draw();
+                                    s4.Draw2();
                                 }
                                 x += 0.1;
                             }

@@ -113,6 +113,8 @@ namespace ModernPhysics
                         Gl.glPopMatrix();
                 // Width and height are given as 0, so only the position is set. The label keeps
                 // its own size if it sizes itself.
+                DataExchange.mesons.Visible = false;
+                DataExchange.baryons.Visible = false;
                 DataExchange.quarks.SetBounds(80, 420, 0, 0);
                         DataExchange.quarks.Visible = true;
                         DataExchange.up.SetBounds(76, 485, 0, 0);

@@ -9,7 +9,7 @@ namespace ModernPhysics
 {
     public class Photoelectric:ISim
     {
-        public double workFunctioneV;
+        public double workFunctioneV = 1.9;
         public double workFunctionJ;
         public double theresholdFreq;
         public double KE;
@@ -455,13 +455,13 @@ namespace ModernPhysics
         public void close()
         {
             
-            // Restores the two combo entries that initSim removed, so other simulations sharing
-            // this combo box see the full list.
+            // Restores the full graph list that initSim shortened, so other simulations sharing
+            // this combo box see the entries in their order.
             iter = lst[Ctrl.COMBOBOX].GetEnumerator();
             iter.MoveNext();
             cb = (ComboBox)iter.Current;
-            cb.Items.Add("Draw Graph 4");
-            cb.Items.Add("Draw Graph 5");
+            cb.Items.Clear();
+            cb.Items.AddRange(new object[] { "Draw Graph 1", "Draw Graph 2", "Draw Graph 3", "Draw Graph 4", "Close Graph" });
 
             
             DataExchange.titleLabel1.Visible = false;
@@ -1021,6 +1021,7 @@ namespace ModernPhysics
         public void resetValues()
         {
             frequency = 1.0E14;
+            workFunctioneV = 1.9;
             voltage = 0.0;
             intensity = 0.0;
 

@@ -565,7 +565,7 @@ namespace ModernPhysics
 
         public void resetValues()
         {
-            nud.Value = 0;
+            nud.Value = 1;
             quantumNumber = 1;
             L = 1.0E-9;
             L1 = 0;

@@ -646,13 +646,13 @@ namespace ModernPhysics
 				Gl.glVertex3d(WindowWorld.graphPos.x,WindowWorld.graphPos.y,0.01);
 			Gl.glEnd();
 			
-			Gl.glBegin(Gl.GL_LINE_LOOP);
+			Gl.glBegin(Gl.GL_LINE_STRIP);
 				Gl.glVertex3d(WindowWorld.simPos.x,WindowWorld.simPos.y,0.01);
 				Gl.glVertex3d(WindowWorld.simPos.x+5.6563739376770545,WindowWorld.simPos.y,0.01);
 				Gl.glVertex3d(WindowWorld.simPos.x+5.6563739376770545,WindowWorld.simPos.y-3.1921246458923513,0.01);
 			Gl.glEnd();
 			
-			Gl.glBegin(Gl.GL_LINE_LOOP);
+			Gl.glBegin(Gl.GL_LINE_STRIP);
 				Gl.glVertex3d(WindowWorld.circuitPos.x+5.6563739376770545,WindowWorld.graphPos.y-6.404249291784703,0.01);
 				Gl.glVertex3d(WindowWorld.circuitPos.x,WindowWorld.simPos.y-6.404249291784703,0.01);
 				Gl.glVertex3d(WindowWorld.circuitPos.x,WindowWorld.simPos.y,0.01);
@@ -750,12 +750,12 @@ namespace ModernPhysics
 				Mass0=form2.param3*1;
 				Time0=form2.param4*1;
 			
-				// The entered values are copied to the shared slider values so the graphs use
-				// them.
-				DataExchange.tb1Value=velocity;
-				DataExchange.tb2Value=Length0;
-				DataExchange.tb3Value=Mass0;
-				DataExchange.tb4Value=Time0;
+				// The entered values are copied to the shared slider values as bar positions,
+				// the inverse of drawGraph's /560 and /50, so the graphs use them.
+				DataExchange.tb1Value=(velocity-0.1)*560;
+				DataExchange.tb2Value=Length0*50;
+				DataExchange.tb3Value=Mass0*50;
+				DataExchange.tb4Value=Time0*50;
 				
 				form2.done=false;
 				form2.Dispose();
