@@ -53,6 +53,12 @@ namespace ModernPhysics
 		public static ContextMenu  contextMenu1;
 
 		/// <summary>
+		/// The log file of the current simulation, from its getFileName(), to which Save in the
+		/// Results dialog adds the rows shown. Empty when the simulation has none.
+		/// </summary>
+		public static string fileName = "";
+
+		/// <summary>
 		/// Starts as misc = -1, NUM = 4000, repeat = 60, swap = 20.
 		/// </summary>
 		public static int misc=-1, NUM= 4000, repeat=60, swap=20;

@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 
 namespace ModernPhysics
@@ -650,6 +652,40 @@ namespace ModernPhysics
       // The Save button has no DialogResult, so the form stays open; save only ever goes from
       // false to true here.
       save = true;
+      if (DataExchange.fileName.Length == 0)
+        return;
+
+      // The title and the rows still on the form go in as RTF paragraphs before the closing
+      // brace of the log file, which is begun when there is none yet.
+      StringBuilder rows = new StringBuilder();
+      rows.Append(@"\b ").Append(Rtf(mainLabel.Text)).Append(@"\b0\par").AppendLine();
+      for (int i = 0; i < N; i++)
+      {
+        if (!labelValueNames[i].IsDisposed)
+          rows.Append(Rtf(labelValueNames[i].Text)).Append(@"\tab ").Append(Rtf(labelValues[i].Text))
+            .Append(@"\tab ").Append(Rtf(labelUnits[i].Text)).Append(@"\par").AppendLine();
+      }
+      string log = File.Exists(DataExchange.fileName) ? File.ReadAllText(DataExchange.fileName)
+        : @"{\rtf1\ansi\deff0{\fonttbl{\f0 Times New Roman;}}" + Environment.NewLine + "}";
+      File.WriteAllText(DataExchange.fileName, log.Substring(0, log.LastIndexOf('}')) + rows + "}");
+    }
+
+    /// <summary>
+    /// Escapes text for RTF: the control characters and any character past ASCII.
+    /// </summary>
+    private static string Rtf(string text)
+    {
+      StringBuilder rtf = new StringBuilder();
+      foreach (char ch in text)
+      {
+        if (ch == '\\' || ch == '{' || ch == '}')
+          rtf.Append('\\').Append(ch);
+        else if (ch > 127)
+          rtf.Append(@"\u").Append((int)ch).Append('?');
+        else
+          rtf.Append(ch);
+      }
+      return rtf.ToString();
     }
   
   #endregion
