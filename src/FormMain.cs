@@ -105,6 +105,7 @@ namespace ModernPhysics
             view.SendToBack();
             sim = new KickOff(glWorld);
             sim.initSim(lst);
+            DataExchange.fileName = sim.getFileName();
 
             timer1 = new System.Windows.Forms.Timer();
             timer1.Interval = Properties.Settings.Default.timer1;
@@ -158,10 +159,10 @@ namespace ModernPhysics
             lst[Ctrl.GROUPBOX].AddRange(new GroupBox[] { parameters, graph, level, misc, miller[0], miller[1], miller[2] });
             controlPanel.Controls.Add(parameters);
 
-            graphComboBox = NewComboBox(graph, ComboBoxStyle.DropDownList);
+            graphComboBox = NewComboBox("graphComboBox", graph, ComboBoxStyle.DropDownList);
             graphComboBox.Items.AddRange(new object[] { "Draw Graph 1", "Draw Graph 2", "Draw Graph 3", "Draw Graph 4", "Close Graph" });
             graphComboBox.SelectedIndexChanged += new EventHandler(graphComboBox_SelectedIndexChanged);
-            miscComboBox = NewComboBox(misc, ComboBoxStyle.DropDown);
+            miscComboBox = NewComboBox("miscComboBox", misc, ComboBoxStyle.DropDown);
             miscComboBox.SelectedIndexChanged += delegate { DataExchange.misc = miscComboBox.SelectedIndex; };
 
             Label title = NewLabel("", 780, 60, parameters);
@@ -174,6 +175,7 @@ namespace ModernPhysics
                 lst[Ctrl.LABEL].Add(NewLabel("Name", x + 6, 14, parameters));
                 lst[Ctrl.LABEL].Add(NewLabel("Value", x + 6, 66, parameters));
                 lst[Ctrl.LABEL].Add(NewLabel("Unit", new int[] { 144, 327, 518, 709 }[k], 66, parameters));
+                ((Label)lst[Ctrl.LABEL][3 * k + 2]).Name = "labelValue" + (k + 1);
                 TrackBar trackBar = new TrackBar();
                 trackBar.Name = "trackBar" + (k + 1);
                 trackBar.AutoSize = false;
@@ -223,9 +225,10 @@ namespace ModernPhysics
             return groupBox;
         }
 
-        private ComboBox NewComboBox(GroupBox parent, ComboBoxStyle style)
+        private ComboBox NewComboBox(string name, GroupBox parent, ComboBoxStyle style)
         {
             ComboBox comboBox = new ComboBox();
+            comboBox.Name = name;
             comboBox.DropDownStyle = style;
             comboBox.SetBounds(6, 16, 156, 25);
             parent.Controls.Add(comboBox);
@@ -379,6 +382,7 @@ namespace ModernPhysics
             view.MakeCurrent();
             sim = (ISim)Activator.CreateInstance(simTypes[index], glWorld);
             sim.initSim(lst);
+            DataExchange.fileName = sim.getFileName();
         }
 
         private void graphComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -425,10 +429,11 @@ namespace ModernPhysics
             view.SwapBuffers();
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        protected override void Dispose(bool disposing)
         {
-            timer1.Enabled = false;
-            base.OnFormClosed(e);
+            if (disposing)
+                timer1.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -33,19 +33,24 @@ namespace ModernPhysics.Tests
         /// </summary>
         public static void Run(Action<FormMain> body)
         {
+            OnUiThread(delegate
+            {
+                using (FormMain form = new FormMain())
+                {
+                    form.Show();
+                    Pump(300);
+                    body(form);
+                }
+            });
+        }
+
+        public static void OnUiThread(Action body)
+        {
             Exception error = null;
             ManualResetEventSlim done = new ManualResetEventSlim();
             work.Add(delegate
             {
-                try
-                {
-                    using (FormMain form = new FormMain())
-                    {
-                        form.Show();
-                        Pump(300);
-                        body(form);
-                    }
-                }
+                try { body(); }
                 catch (Exception e) { error = e; }
                 finally { done.Set(); }
             });
@@ -94,11 +99,15 @@ namespace ModernPhysics.Tests
         }
 
         /// <summary>
-        /// Moves a track bar of the main form as a drag does: the value, then the Scroll event.
+        /// Moves a track bar as a drag does: the value, then the Scroll event.
         /// </summary>
         public static void Drag(Form form, int bar, int value)
         {
-            TrackBar trackBar = Find<TrackBar>(form, "trackBar" + bar);
+            Drag(Find<TrackBar>(form, "trackBar" + bar), value);
+        }
+
+        public static void Drag(TrackBar trackBar, int value)
+        {
             trackBar.Value = value;
             typeof(TrackBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(trackBar, new object[] { EventArgs.Empty });
@@ -111,15 +120,23 @@ namespace ModernPhysics.Tests
         /// </summary>
         public static void Dialog<T>(Form form, string menuText, Action<T> onShown) where T : Form
         {
+            Dialog<T>(delegate { Menu(form, menuText); }, onShown);
+        }
+
+        /// <summary>
+        /// Runs onShown on the first modal dialog of type T that open shows, which must close it.
+        /// </summary>
+        public static void Dialog<T>(Action open, Action<T> onShown) where T : Form
+        {
             Exception error = null;
             System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer();
             poll.Interval = 50;
             poll.Tick += delegate
             {
-                foreach (Form open in Application.OpenForms)
+                foreach (Form shown in Application.OpenForms)
                 {
-                    T dialog = open as T;
-                    if (dialog == null || !dialog.Visible)
+                    T dialog = shown as T;
+                    if (dialog == null || !dialog.Modal || !dialog.Visible)
                         continue;
                     poll.Stop();
                     try { onShown(dialog); }
@@ -128,7 +145,7 @@ namespace ModernPhysics.Tests
                 }
             };
             poll.Start();
-            Menu(form, menuText);
+            open();
             poll.Dispose();
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -145,6 +162,7 @@ namespace ModernPhysics.Tests
                     input.textBoxParams[i].Text = values[i];
                 Find<Button>(input, "buttonOK").PerformClick();
             });
+            Pump(200);
         }
 
         /// <summary>
