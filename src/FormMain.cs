@@ -8,7 +8,7 @@ using Tao.Platform.Windows;
 namespace ModernPhysics
 {
     /// <summary>
-    /// The main form: the menu, the control panel whose controls are handed to the simulations in
+    /// The main form: the menu, the parameter box whose controls are handed to the simulations in
     /// the lists of initSim, the OpenGL view under it, and the timer that runs the current
     /// simulation.
     /// </summary>
@@ -77,8 +77,6 @@ namespace ModernPhysics
         private GLWorld glWorld = new GLWorld();
         private SimpleOpenGlControl view;
         private System.Windows.Forms.Timer timer1;
-        private MenuStrip menuStrip1;
-        private Panel controlPanel;
         private ComboBox graphComboBox, miscComboBox;
         private List<ArrayList> lst = new List<ArrayList>();
         private ISim sim;
@@ -115,7 +113,7 @@ namespace ModernPhysics
 
         private void InitializeMenu()
         {
-            menuStrip1 = new MenuStrip();
+            MenuStrip menuStrip1 = new MenuStrip();
             ToolStripMenuItem simulations = new ToolStripMenuItem("Simulations");
             for (int i = 0; i < titles.Length; i++)
             {
@@ -146,18 +144,14 @@ namespace ModernPhysics
         /// </summary>
         private void InitializeControlPanel()
         {
-            controlPanel = new Panel();
-            controlPanel.SetBounds(0, 24, WindowWorld.screenWidth, WindowWorld.excludedHeight - 24);
-            controlPanel.BackColor = SystemColors.Control;
-            Controls.Add(controlPanel);
-
-            GroupBox parameters = NewGroupBox("Parameters", 0, 0, WindowWorld.screenWidth, WindowWorld.excludedHeight - 24);
+            GroupBox parameters = NewGroupBox("Parameters", 0, 24, WindowWorld.screenWidth, WindowWorld.excludedHeight - 24);
+            parameters.BackColor = SystemColors.Control;
             GroupBox graph = NewGroupBox("Graph", 840, -2, 172, 44);
             GroupBox level = NewGroupBox("Level", 680, -2, 80, 44);
             GroupBox misc = NewGroupBox("Misc", 378, -2, 168, 44);
             GroupBox[] miller = { NewGroupBox("h", 765, -2, 80, 44), NewGroupBox("k", 848, -2, 80, 44), NewGroupBox("l", 931, -2, 80, 44) };
             lst[Ctrl.GROUPBOX].AddRange(new GroupBox[] { parameters, graph, level, misc, miller[0], miller[1], miller[2] });
-            controlPanel.Controls.Add(parameters);
+            Controls.Add(parameters);
 
             graphComboBox = NewComboBox("graphComboBox", graph, ComboBoxStyle.DropDownList);
             graphComboBox.Items.AddRange(new object[] { "Draw Graph 1", "Draw Graph 2", "Draw Graph 3", "Draw Graph 4", "Close Graph" });
@@ -360,7 +354,7 @@ namespace ModernPhysics
         /// Closes the current simulation, hides every shared control, resets the shared values and
         /// starts the simulation at the given index of the menu.
         /// </summary>
-        public void StartSimulation(int index)
+        private void StartSimulation(int index)
         {
             sim.close();
             foreach (ArrayList controls in lst)
