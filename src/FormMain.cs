@@ -77,7 +77,7 @@ namespace ModernPhysics
         private GLWorld glWorld = new GLWorld();
         private SimpleOpenGlControl view;
         private System.Windows.Forms.Timer timer1;
-        private ComboBox graphComboBox, miscComboBox;
+        private ComboBox graphComboBox;
         private List<ArrayList> lst = new List<ArrayList>();
         private ISim sim;
 
@@ -156,7 +156,7 @@ namespace ModernPhysics
             graphComboBox = NewComboBox("graphComboBox", graph, ComboBoxStyle.DropDownList);
             graphComboBox.Items.AddRange(new object[] { "Draw Graph 1", "Draw Graph 2", "Draw Graph 3", "Draw Graph 4", "Close Graph" });
             graphComboBox.SelectedIndexChanged += new EventHandler(graphComboBox_SelectedIndexChanged);
-            miscComboBox = NewComboBox("miscComboBox", misc, ComboBoxStyle.DropDown);
+            ComboBox miscComboBox = NewComboBox("miscComboBox", misc, ComboBoxStyle.DropDown);
             miscComboBox.SelectedIndexChanged += delegate { DataExchange.misc = miscComboBox.SelectedIndex; };
 
             Label title = NewLabel("", 780, 60, parameters);
