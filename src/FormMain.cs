@@ -385,6 +385,9 @@ namespace ModernPhysics
                 return;
             DataExchange.graphID = graphComboBox.SelectedIndex + 1;
             sim.initGraph();
+            if (graphComboBox.SelectedItem.ToString().Trim() == "Close Graph")
+                DataExchange.graphMainLabel.Visible = DataExchange.graphXLabel.Visible =
+                    DataExchange.graphYLabel.Visible = DataExchange.nu.Visible = false;
         }
 
         /// <summary>

@@ -181,9 +181,9 @@ namespace ModernPhysics
          // then runs from -l to +l in 0.05 steps, about 880 vertices at the defaults. A very small
          // velocity makes l, and the vertex count, grow without limit.
          l = this.wavelength * 10000.0;
-         // When l is infinite or NaN, the loop condition is false at the start and no wave is
-         // drawn.
-         for (double k = -this.l; k <= this.l; k += 0.05)
+         // When l is infinite or NaN (a mass or velocity of 0), the loop condition is false at
+         // the start and no wave is drawn.
+         for (double k = -this.l; k <= this.l && !double.IsInfinity(k); k += 0.05)
          {
             // The argument pi*k/l spans -pi to pi across the strip, so exactly one full sine
             // period is always drawn whatever the wavelength. Only the horizontal extent changes

@@ -23,7 +23,7 @@ namespace ModernPhysics.Tests
         }
 
         [Fact]
-        public void PhotoelectricDrawsTheGraphPickedFromTheList()
+        public void PhotoelectricDrawsTheGraphPickedFromTheListAndClosesIt()
         {
             Ui.Run(delegate (FormMain form)
             {
@@ -32,6 +32,8 @@ namespace ModernPhysics.Tests
                 Assert.Equal(1, DataExchange.graphID);
                 Assert.True(DataExchange.graphMainLabel.Visible);
                 Assert.Equal("Graph\nFrequency vs Max. KE of Electrons", DataExchange.graphMainLabel.Text);
+                Pick(form, "graphComboBox", 3);
+                Assert.False(DataExchange.graphMainLabel.Visible || DataExchange.graphXLabel.Visible || DataExchange.graphYLabel.Visible || DataExchange.nu.Visible);
             });
         }
 

@@ -21,6 +21,20 @@ namespace ModernPhysics.Tests
         }
 
         [Fact]
+        public void WaveMatterWithABlankMassKeepsTicking()
+        {
+            Ui.Run(delegate (FormMain form)
+            {
+                Ui.Start(form, "Wave Matter");
+                Ui.Input(form, "20", "");
+                Ui.Pump(300);
+                string[] results = Ui.Results(form);
+                Assert.Equal(0.0.ToString("E9"), results[0]);
+                Assert.Equal("20.000", results[1]);
+            });
+        }
+
+        [Fact]
         public void PhotoelectricStartsAndResetsAt19eVAndRestoresTheGraphList()
         {
             Ui.Run(delegate (FormMain form)

@@ -54,7 +54,8 @@ namespace ModernPhysics.Tests
                 catch (Exception e) { error = e; }
                 finally { done.Set(); }
             });
-            done.Wait();
+            if (!done.Wait(TimeSpan.FromSeconds(60)))
+                throw new TimeoutException("the UI thread did not come back within 60 s");
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
