@@ -10,12 +10,6 @@ namespace ModernPhysics.Tests
     /// </summary>
     public class HostTests
     {
-        static void Pick(FormMain form, string comboName, int index)
-        {
-            Ui.Find<ComboBox>(form, comboName).SelectedIndex = index;
-            Ui.Pump(300);
-        }
-
         static void Press(FormMain form, int button)
         {
             Ui.Find<Button>(form, "button" + button).PerformClick();
@@ -28,11 +22,11 @@ namespace ModernPhysics.Tests
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Photoelectric Effect");
-                Pick(form, "graphComboBox", 0);
+                Ui.Pick(form, "graphComboBox", 0);
                 Assert.Equal(1, DataExchange.graphID);
                 Assert.True(DataExchange.graphMainLabel.Visible);
                 Assert.Equal("Graph\nFrequency vs Max. KE of Electrons", DataExchange.graphMainLabel.Text);
-                Pick(form, "graphComboBox", 3);
+                Ui.Pick(form, "graphComboBox", 3);
                 Assert.False(DataExchange.graphMainLabel.Visible || DataExchange.graphXLabel.Visible || DataExchange.graphYLabel.Visible || DataExchange.nu.Visible);
             });
         }
@@ -43,7 +37,7 @@ namespace ModernPhysics.Tests
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Compton Effect");
-                Pick(form, "miscComboBox", 1);
+                Ui.Pick(form, "miscComboBox", 1);
                 string proton = (6.62606876e-34 / (1.67262158E-27 * 299792458)).ToString("E7");
                 Assert.Equal(proton, Ui.Results(form)[4]);
             });
@@ -78,7 +72,7 @@ namespace ModernPhysics.Tests
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Blackbody Radiation");
-                Pick(form, "graphComboBox", 0);
+                Ui.Pick(form, "graphComboBox", 0);
                 string[] results = Ui.Results(form);
                 Assert.InRange(double.Parse(results[2]), 2870, 2930);
                 Assert.Equal("2900.000", results[3]);
@@ -155,7 +149,7 @@ namespace ModernPhysics.Tests
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Crystal Structure");
-                Pick(form, "miscComboBox", 2);
+                Ui.Pick(form, "miscComboBox", 2);
                 Assert.Equal(2, DataExchange.misc);
                 DataExchange.upDown1.Value = 1;
                 DataExchange.upDown2.Value = 1;
@@ -173,8 +167,8 @@ namespace ModernPhysics.Tests
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Energy Bands");
-                Pick(form, "miscComboBox", 1);
-                Pick(form, "graphComboBox", 0);
+                Ui.Pick(form, "miscComboBox", 1);
+                Ui.Pick(form, "graphComboBox", 0);
                 Assert.Equal(1, DataExchange.misc);
                 Assert.True(DataExchange.bandsGraphXLabel.Visible);
                 Assert.True(DataExchange.bandsGraphYLabel.Visible);
@@ -200,7 +194,7 @@ namespace ModernPhysics.Tests
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Quarks");
-                Pick(form, "miscComboBox", 0);
+                Ui.Pick(form, "miscComboBox", 0);
                 Assert.Equal("PROTON ( uud )", DataExchange.titleLabel1.Text);
                 Assert.True(DataExchange.gab.Visible);
             });
@@ -212,7 +206,7 @@ namespace ModernPhysics.Tests
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Radioactivity");
-                Pick(form, "graphComboBox", 0);
+                Ui.Pick(form, "graphComboBox", 0);
                 Assert.Equal("Graph\nNumber of Nuclei vs Time", DataExchange.graphMainLabel.Text);
                 Assert.Equal((0.693 / 2.0e-9).ToString("G6"), Ui.Results(form)[1]);
             });

@@ -63,10 +63,8 @@ namespace ModernPhysics.Tests
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Blackbody Radiation");
-                Ui.Find<ComboBox>(form, "graphComboBox").SelectedIndex = 0;
-                Ui.Pump(200);
-                Ui.Find<ComboBox>(form, "graphComboBox").SelectedIndex = 1;
-                Ui.Pump(200);
+                Ui.Pick(form, "graphComboBox", 0);
+                Ui.Pick(form, "graphComboBox", 1);
                 string[] first = Ui.Results(form);
                 string[] second = Ui.Results(form);
                 Assert.Equal(first[2], second[2]);

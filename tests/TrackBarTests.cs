@@ -79,8 +79,7 @@ namespace ModernPhysics.Tests
                 Ui.Drag(form, 3, 50);
                 Assert.Equal("20.0", Value(form, 3));
                 Assert.Equal("20.00", Ui.Results(form)[1]);
-                Ui.Find<ComboBox>(form, "graphComboBox").SelectedIndex = 0;
-                Ui.Pump(200);
+                Ui.Pick(form, "graphComboBox", 0);
                 Assert.Equal((1.8e-9 * ConvertUnit.e2J(20)).ToString("E7"), Ui.Results(form)[3]);
             });
         }

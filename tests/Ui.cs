@@ -100,6 +100,15 @@ namespace ModernPhysics.Tests
         }
 
         /// <summary>
+        /// Picks the entry of the named list, as a click on it does, and lets the timer tick.
+        /// </summary>
+        public static void Pick(Form form, string comboName, int index)
+        {
+            Find<ComboBox>(form, comboName).SelectedIndex = index;
+            Pump(300);
+        }
+
+        /// <summary>
         /// Moves a track bar as a drag does: the value, then the Scroll event.
         /// </summary>
         public static void Drag(Form form, int bar, int value)
