@@ -228,17 +228,17 @@ namespace ModernPhysics
             double lambda = 1;
             Gl.glPushMatrix();
             Gl.glTranslated(0, 4.15, 0);
+            // glLineWidth is not allowed between glBegin and glEnd, so it comes before the strip.
+            Gl.glLineWidth(2.0f);
             Gl.glBegin(Gl.GL_LINE_STRIP);
             Gl.glColor3d(0.367, 0.687, 0.956);
-            // glLineWidth is not allowed between glBegin and glEnd, so this call has no effect on
-            // this strip.
-            Gl.glLineWidth(2.0f);
             for (double angle = 0; angle < 2 * Math.PI; angle += 0.001)
             {
                 // x runs from -2 to about 1.77 over one sine period.
                 Gl.glVertex3d(-2 + 0.6*angle, 0.25 * Math.Sin(angle / lambda), 0);
             }
             Gl.glEnd();
+            Gl.glLineWidth(1.0f);
             Gl.glBegin(Gl.GL_LINES);
             Gl.glColor3d(0.967, 0.387, 0.856);
             Gl.glVertex3d(-4, 0, 0);
@@ -318,11 +318,7 @@ namespace ModernPhysics
                 fo.labelUnits[i].Dispose();
             }
             fo.ShowDialog();
-            // The form is disposed only when done is set; otherwise it is left for the collector.
-            if (fo.done)
-            {
-                fo.Dispose();
-            }
+            fo.Dispose();
         }
 
         /// <summary>
@@ -345,12 +341,12 @@ namespace ModernPhysics
             fi.ShowDialog();
             if (fi.done)
             {
-                // Truncates to int, and the value must lie within the control's Minimum and
-                // Maximum, or setting it throws.
-                DataExchange.upDown0.Value = (int)fi.param1;
+                // Truncates to int, and keeps the level within the control's Minimum and Maximum
+                // as its own arrows do.
+                DataExchange.upDown0.Value = Math.Max(DataExchange.upDown0.Minimum, Math.Min(DataExchange.upDown0.Maximum, (int)fi.param1));
                 fi.done = false;
-                fi.Dispose();
             }
+            fi.Dispose();
         }
 
         public string getFileName()

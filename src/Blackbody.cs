@@ -58,7 +58,7 @@ namespace ModernPhysics
     {
       graph = new Graph(NUM);
       frequency = 5.0E+15;
-      temperature = 6000.0;
+      temperature = 1000.0;
       cavity = new Point3D[6];
 
       cavity[0] = new Point3D(WindowWorld.simPos.x + 4.1, WindowWorld.simPos.y - 0.3, 0.0);
@@ -291,9 +291,6 @@ namespace ModernPhysics
       }
       
       graph.nGraphs = 1;
-      // The curve above was built at the previous temperature. drawGraph recomputes yData at 1000
-      // K on the same call.
-      temperature = 1000.0;
     }
 
     public void drawGraph()
@@ -434,10 +431,7 @@ namespace ModernPhysics
       }
 
       dlgOutput.ShowDialog();
-      if (dlgOutput.done)
-      {
-        dlgOutput.Dispose();
-      }
+      dlgOutput.Dispose();
     }
 
     public void readValues()
@@ -463,8 +457,8 @@ namespace ModernPhysics
       {
         temperature= dlgInput.param1;
         dlgInput.done = false;
-        dlgInput.Dispose();
       }
+      dlgInput.Dispose();
     }
 
     public String getFileName()

@@ -636,10 +636,9 @@ namespace ModernPhysics
             // At φ = 0 the shift is zero and the denominator is zero, so NaN results.
             theta = Math.Atan((wavelengthm * sinPhi) / (scatteredLambdam - (wavelengthm * cosPhi)));
             theta = theta * 180 / Math.PI;
-            // The atan result is measured from the vertical; subtracting it from 90 gives the
-            // angle from the incident direction. For an electron with λ = 0.01 nm and φ = 90°, λ'
-            // ≈ 1.2426e-11 m, giving atan(1e-11 / 1.2426e-11) ≈ 38.8°, so theta ≈ 51.2°.
-            theta = 90 - theta;
+            // The atan result is already the angle from the incident direction. For an electron
+            // with λ = 0.01 nm and φ = 90°, λ' ≈ 1.2426e-11 m, giving atan(1e-11 / 1.2426e-11) ≈
+            // 38.8°.
 
             scatteredLambdanm = scatteredLambdam/(1E-9);
 
@@ -707,8 +706,7 @@ namespace ModernPhysics
 
             output.ShowDialog();
 
-            if (output.done)
-                output.Dispose();
+            output.Dispose();
         }
 
         public void readValues() {
@@ -741,8 +739,8 @@ namespace ModernPhysics
                 DataExchange.tb2Value = anglePhi;
 
                 input.done = false;
-                input.Dispose();
             }
+            input.Dispose();
         }
 
         public string getFileName() {

@@ -961,10 +961,7 @@ namespace ModernPhysics
             }
 
             formOutput.ShowDialog();
-            if (formOutput.done)
-            {
-                formOutput.Dispose();
-            }
+            formOutput.Dispose();
         }
 
         public void readValues()
@@ -992,13 +989,12 @@ namespace ModernPhysics
                 // frequency is passed on through DataExchange.tb1Value.
                 quantumNumber = (int)formInput.param1;
                 frequency = formInput.param2 * 1.0e13;
-                DataExchange.upDown0.Value = quantumNumber;
+                DataExchange.upDown0.Value = Math.Max(DataExchange.upDown0.Minimum, Math.Min(DataExchange.upDown0.Maximum, quantumNumber));
                 DataExchange.tb1Value = frequency;
-                // done is cleared before the form is disposed. If the dialog closes without done
-                // set, the form is left undisposed here.
+                // done is cleared before the form is disposed.
                 formInput.done = false;
-                formInput.Dispose();
             }
+            formInput.Dispose();
         }
 
         public string getFileName()

@@ -432,7 +432,9 @@ namespace ModernPhysics
                     Gl.glPopMatrix();
                 }
             }
-            else
+            // Below the threshold only the phase after the photons advances here; the photon
+            // phase already advanced above.
+            else if (count >= 2.8)
             { 
                 count += 0.05;                
                 ph.Update(-0.01);
@@ -978,10 +980,7 @@ namespace ModernPhysics
             }
             
             f.ShowDialog();
-            if (f.done) 
-            { 
-                f.Dispose(); 
-            }
+            f.Dispose();
         }
 
         public void readValues()
@@ -1009,8 +1008,8 @@ namespace ModernPhysics
                 frequency = f.param1 * 1E+14;
                 workFunctioneV = f.param2;
                 f.done = false;
-                f.Dispose();
             }
+            f.Dispose();
         }
 
         public string getFileName()

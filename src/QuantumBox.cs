@@ -28,7 +28,11 @@ namespace ModernPhysics
         public double tempSimenergy = 1.0;
         public double Ystart = -3.55;
         public double Yend = 2.3;
-        public double ScaledFactor = 1.5e20;
+        /// <summary>
+        /// Joules to scene units: level 1 at the defaults sits 0.082 above the floor at -3.5 and
+        /// level 8 at 1.77, so levels 1 to 8 and their curves stay inside the box.
+        /// </summary>
+        public double ScaledFactor = 1.5e17;
         
         public Sphere atom = new Sphere(0.08, 0, 0, 0);
         private Sphere colorSphere = new Sphere();
@@ -476,10 +480,7 @@ namespace ModernPhysics
             }
 
             fo.ShowDialog();
-            if (fo.done)
-            {
-                fo.Dispose();
-            }
+            fo.Dispose();
         } //end showValues
 
         public void readValues()
@@ -520,7 +521,7 @@ namespace ModernPhysics
                 // or mass.
                 if (fi.param1 != 0)
                 {
-                    DataExchange.upDown0.Value = (int)fi.param1;
+                    DataExchange.upDown0.Value = Math.Max(DataExchange.upDown0.Minimum, Math.Min(DataExchange.upDown0.Maximum, (int)fi.param1));
                     quantumNumber = (int)fi.param1; 
                 }
                 if (fi.param2 != 0)

@@ -465,10 +465,7 @@ namespace ModernPhysics
             }
 
             formOutput.ShowDialog();
-            if (formOutput.done)
-            {
-                formOutput.Dispose();
-            }
+            formOutput.Dispose();
         }
 
         // read required values for calculation
@@ -498,8 +495,8 @@ namespace ModernPhysics
                 // Passes the new lambda to the shared data store used by the rest of the program.
                 DataExchange.tb1Value = lambda;
                 formInput.done = false;
-                formInput.Dispose();
             }
+            formInput.Dispose();
         }
 
         public string getFileName()

@@ -306,10 +306,7 @@ namespace ModernPhysics
             output.labelUnits[i].Dispose();
          }
          output.ShowDialog();
-         if (output.done)
-         {
-            output.Dispose();
-         }
+         output.Dispose();
       }
 
       // Reads the custom set values
@@ -345,8 +342,8 @@ namespace ModernPhysics
             // Clears the flag so a later dialog does not read as confirmed. The values are only
             // applied when the user confirms.
             input.done = false;
-            input.Dispose();
          }
+         input.Dispose();
       }
 
       public string getFileName()

@@ -239,8 +239,6 @@ namespace ModernPhysics
          }
          Gl.glEnable(Gl.GL_LIGHTING);
          Gl.glFlush();
-         // This glEnd is outside any glBegin block. Every begin above is already closed.
-         Gl.glEnd();
       }
 
       public void initGraph()

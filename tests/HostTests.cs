@@ -76,6 +76,12 @@ namespace ModernPhysics.Tests
                 string[] results = Ui.Results(form);
                 Assert.InRange(double.Parse(results[2]), 2870, 2930);
                 Assert.Equal("2900.000", results[3]);
+
+                Ui.Input(form, "3000");
+                Press(form, 2);
+                results = Ui.Results(form);
+                Assert.Equal("3000.00", results[0]);
+                Assert.InRange(double.Parse(results[2]), 950, 985);
             });
         }
 
@@ -100,6 +106,8 @@ namespace ModernPhysics.Tests
                 Ui.Start(form, "Particle in a Box");
                 Ui.Input(form, "2", "1", "1");
                 Assert.Equal((4 * 4.3904787212247935E-67 / (8.0 * 1.0E-31 * 1.0E-9 * 1.0E-9)).ToString("E9"), Ui.Results(form)[3]);
+                QuantumBox box = Ui.Sim<QuantumBox>(form);
+                Assert.InRange(box.tempSimenergy - 3.5, box.Ystart, box.Yend);
             });
         }
 
@@ -112,6 +120,8 @@ namespace ModernPhysics.Tests
                 Ui.Input(form, "2");
                 Assert.Equal(2, DataExchange.upDown0.Value);
                 Assert.Equal(ConvertUnit.J2e(-2.179871901638277E-18 / 4).ToString("0.000000"), Ui.Results(form)[1]);
+                Ui.Input(form, "60");
+                Assert.Equal(DataExchange.upDown0.Maximum, DataExchange.upDown0.Value);
             });
         }
 

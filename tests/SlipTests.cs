@@ -17,6 +17,8 @@ namespace ModernPhysics.Tests
                 Ui.Input(form, "600", "90");
                 Ui.Pump(300);
                 Assert.Equal("600.000000000", Ui.Results(form)[0]);
+                Ui.Input(form, "0.01", "90");
+                Assert.InRange(double.Parse(Ui.Results(form)[5]), 38.8, 38.9);
             });
         }
 

@@ -94,6 +94,14 @@ namespace ModernPhysics.Tests
             Pump(400);
         }
 
+        /// <summary>
+        /// The simulation the form runs now.
+        /// </summary>
+        public static T Sim<T>(FormMain form)
+        {
+            return (T)typeof(FormMain).GetField("sim", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
