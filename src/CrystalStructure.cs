@@ -1294,9 +1294,7 @@ public class CrystalStructure : ISim {
 			f.labelUnits[i].Dispose();
 		}
 		f.ShowDialog();
-		if (f.done) {
-			f.Dispose();
-		}
+		f.Dispose();
 	}
 
 	public void readValues() {
@@ -1317,8 +1315,8 @@ public class CrystalStructure : ISim {
 		if (f.done) {
 			a = f.param1;
 			f.done = false;
-			f.Dispose();
 		}
+		f.Dispose();
 	}
 
 	public string getFileName() {

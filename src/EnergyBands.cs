@@ -424,10 +424,10 @@ namespace ModernPhysics
         //------------------------------------------------------ draw diagram ----
         public void drawDiagram()
         {
-            // Line pairs per band follow the atom count: 4, 27, 64, 125 and 216 are the cubes of 2
+            // Line pairs per band follow the atom count: 8, 27, 64, 125 and 216 are the cubes of 2
             // to 6. Values exactly on a boundary, such as 2.725, match no branch and keep the
             // previous count.
-            int multiplicator = 4;
+            int multiplicator = 8;
             double xOrigin = 0.1;
             double yPos = 0, upshift = 1;
 
@@ -459,7 +459,7 @@ namespace ModernPhysics
             Gl.glBegin(Gl.GL_LINES);
 
             if (distance < 4.5 && distance > 2.725)
-            { multiplicator = 4; }
+            { multiplicator = 8; }
 
             else if (distance < 2.725 && distance > 1.825)
             { multiplicator = 27; }
@@ -473,8 +473,8 @@ namespace ModernPhysics
             else if (distance < 1.1)
             { multiplicator = 216; }
 
-            // Line step per band. At distance 4.5 with upshift 1.9 it is 0.8 / (1.9 * 4), about
-            // 0.105.
+            // Line step per band. At distance 4.5 with upshift 1.9 it is 0.8 / (1.9 * 8), about
+            // 0.053.
             yPos = (4.5 - distance + 0.8) / (upshift * multiplicator);
 
             for (int i = 0; i < multiplicator; i++)
@@ -543,9 +543,8 @@ namespace ModernPhysics
                 //  set Values for parametric Graphs
                 for (int i = 0; i < halfNUM; i++)
                 {
-                    // Fills graph.yy with the same band function as calculate. energy, alpha,
-                    // barrierStrength and P are left holding the values from the last loop
-                    // iteration, which showValues then displays.
+                    // Fills graph.yy with the same band function as calculate. barrierStrength and
+                    // P do not change within the loop; showValues computes them the same way.
                     energy = graph.xData[i] * graph.xData[i] * c1 / (a*a);                          //J
                     barrierStrength = b * V0J;
                     alpha = Math.Sqrt(c2 * ConvertUnit.e2J(energy));
@@ -690,8 +689,11 @@ namespace ModernPhysics
         //------------------------------------------ show Input Values----
         public void showValues()
         {
-            // Refreshes y and energy from the current parameters before they are displayed.
+            // Refreshes y and energy from the current parameters before they are displayed, and
+            // the barrier strength and P as initGraph computes them.
             calculate();
+            barrierStrength = b * V0J;
+            P = 9.10938188e-31 * barrierStrength * a / hCutSqr;
 
             FormOutput fo = new FormOutput();
 
@@ -728,9 +730,7 @@ namespace ModernPhysics
 
             fo.ShowDialog();
 
-            // The form is disposed only when done is set. Otherwise it stays until collected.
-            if (fo.done == true)
-                fo.Dispose();
+            fo.Dispose();
         }
 
         //------------------------------------------ read and set Values----
@@ -767,8 +767,8 @@ namespace ModernPhysics
                 V0J = ConvertUnit.e2J(V0);
 
                 fi.done = false;
-                fi.Dispose();
             }
+            fi.Dispose();
         }
 
         public string getFileName()

@@ -121,7 +121,7 @@ namespace ModernPhysics
 
             // Draws the intact target nucleus while the neutron approaches. When the speed is
             // outside the fission range, it is drawn for every count.
-            if (speed < 2000 || speed > 4000 || count < 2.5)
+            if (speed <= 2000 || speed >= 4000 || count < 2.5)
             {
                 Gl.glPushMatrix();
                 Gl.glTranslated(-2.0, -0.5, 0.0);
@@ -129,9 +129,8 @@ namespace ModernPhysics
                 count += 0.05;
                 Gl.glPopMatrix();
             }
-            // && binds tighter than ||, so this block runs whenever speed < 2000, or when speed >
-            // 4000 and count > 2.49.
-            if (speed < 2000 || speed > 4000 && count > 2.49)
+            // Outside the fission window, once the neutron has reached the nucleus.
+            if ((speed <= 2000 || speed >= 4000) && count > 2.49)
             {
                 Gl.glPushMatrix();
                 Gl.glTranslated(-2.0, -0.5, 0.0);

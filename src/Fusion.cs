@@ -19,6 +19,8 @@ namespace ModernPhysics
         }
         public void initSim(List<ArrayList> lst)
         {
+            count = 0.0;
+            phase = 0;
             DataExchange.graphColor[0] = DataExchange.defaultGraphColor[0];
             DataExchange.graphColor[1] = DataExchange.defaultGraphColor[1];
             DataExchange.graphColor[2] = DataExchange.defaultGraphColor[2];
@@ -67,9 +69,8 @@ namespace ModernPhysics
             Gl.glDisable(Gl.GL_BLEND);
             Gl.glPopMatrix();
             Gl.glEnable(Gl.GL_LIGHTING);
-            // count and phase are static, so they outlive this instance, and neither initSim nor
-            // resetValues sets them back. Reopening the scene carries on from where the last one
-            // stopped.
+            // count and phase are static, so they outlive this instance; initSim sets them back,
+            // so reopening the scene replays it from the start.
             if (count < 0.8)
             {
                 Gl.glPushMatrix();

@@ -119,7 +119,6 @@ namespace ModernPhysics
                         z += 0.1;
                     }
             Gl.glPopMatrix();
-            Gl.glEnd();
         }
         public void close()
         {

@@ -230,7 +230,7 @@ namespace ModernPhysics
 			Gl.glShadeModel(Gl.GL_SMOOTH);
 			Gl.glEnable(Gl.GL_LIGHTING); 
 
-			float[] mat_diffuse = new float[3]{0.1f, 0.1f, 0.1f};
+			float[] mat_diffuse = new float[4]{0.1f, 0.1f, 0.1f, 1.0f};
 			Gl.glMaterialfv(Gl.GL_FRONT, Gl.GL_EMISSION, mat_diffuse);
 
 			Gl.glColor3d(color1[0], color1[1], color1[2]);
@@ -299,7 +299,7 @@ namespace ModernPhysics
 			Gl.glShadeModel(Gl.GL_SMOOTH);
 			Gl.glEnable(Gl.GL_LIGHTING); 
 
-			float[] mat_diffuse = new float[3]{0.1f, 0.1f, 0.1f};
+			float[] mat_diffuse = new float[4]{0.1f, 0.1f, 0.1f, 1.0f};
 			Gl.glMaterialfv(Gl.GL_FRONT, Gl.GL_EMISSION, mat_diffuse);
 
 			Gl.glColor3d(color1[0], color1[1], color1[2]);
@@ -539,9 +539,10 @@ namespace ModernPhysics
 				nucleonFlag = 1;
 
 				// Moving from meson to nucleon view restarts the cycle, so an offset left from the
-				// meson animation does not carry over. dx is reset by the leg logic itself.
+				// meson animation does not carry over.
 				if(mesonFlag > 0)
 				{
+					dx = 0;
 					dy = 0;
 					returnFlag = false;
 					token = 1;
@@ -692,9 +693,9 @@ namespace ModernPhysics
 					}
 					break;
 				}
-				// Once token reaches 12 the whole sequence restarts from the first leg with
+				// Once token passes 12 the whole sequence restarts from the first leg with
 				// cleared offsets.
-				if(token == 12)
+				if(token == 13)
 				{
 					dx = 0;
 					dy = 0;

@@ -538,9 +538,9 @@ namespace ModernPhysics
 				for(int i=0;i<graph.NUM;i++)
 				{
 					graph.xData[i]=vel;
-					// The 0.7 offset lifts the curve above the graph's x axis. Example: Length0 1
-					// at v 0.6 gives 0.7+0.8=1.5.
-					graph.yData[i]=0.7+Length0*Math.Sqrt(1.0-vel*vel);
+					// The 0.7 offset lifts the curve above the graph's x axis. Example: l 1 at v
+					// 0.6 gives 0.7+0.8=1.5.
+					graph.yData[i]=0.7+l*Math.Sqrt(1.0-vel*vel);
 					graph.yy[i]=10*Math.Sqrt(1-vel*vel);	
 					vel=vel+0.002;
 					if(graph.yData[i]<0)
@@ -567,7 +567,7 @@ namespace ModernPhysics
 				for(int i=0;i<graph.NUM;i++)
 				{
 					graph.xData[i]=vel;
-					graph.yData[i]=0.7+ t*Math.Sqrt(1-vel*vel);
+					graph.yData[i]=0.7+ t/Math.Sqrt(1-vel*vel);
 					graph.yy[i]=10*Math.Sqrt(1-vel*vel);	
 					vel=vel+0.002;
 					if(graph.yData[i]<0)
@@ -614,9 +614,9 @@ namespace ModernPhysics
 		{
 			// Lorentz factor applied with velocity as a fraction of c, so it must stay below 1; at
 			// 1 Mass divides by zero (Infinity) and above 1 all three become NaN. Example:
-			// velocity 0.6 gives sqrt(0.64)=0.8, so Length 0.8, Time 0.8, Mass 1.25.
+			// velocity 0.6 gives sqrt(0.64)=0.8, so Length 0.8, Time 1.25, Mass 1.25.
 			Length=Length0*Math.Sqrt(1-velocity*velocity);
-			Time=Time0*Math.Sqrt(1-velocity*velocity);
+			Time=Time0/Math.Sqrt(1-velocity*velocity);
 			Mass=Mass0/Math.Sqrt(1-velocity*velocity);
 		}
 		
@@ -709,10 +709,7 @@ namespace ModernPhysics
 			}
 			
 			form1.ShowDialog();
-			if(form1.done)
-			{
-				form1.Dispose();
-			}
+			form1.Dispose();
 			
 		}
 
@@ -758,8 +755,8 @@ namespace ModernPhysics
 				DataExchange.tb4Value=Time0*50;
 				
 				form2.done=false;
-				form2.Dispose();
 			}
+			form2.Dispose();
 			
 		}
 		

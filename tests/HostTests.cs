@@ -255,13 +255,16 @@ namespace ModernPhysics.Tests
         }
 
         [Fact]
-        public void FusionRunsWithoutControls()
+        public void FusionRunsWithoutControlsAndReplaysWhenReopened()
         {
             Ui.Run(delegate (FormMain form)
             {
                 Ui.Start(form, "Fusion");
                 Ui.Pump(300);
                 Assert.False(Ui.Find<TrackBar>(form, "trackBar1").Visible);
+                double played = Fusion.count;
+                Ui.Menu(form, "Fusion");
+                Assert.True(Fusion.count < played);
             });
         }
 

@@ -96,7 +96,9 @@ namespace ModernPhysics.Tests
                 Ui.Input(form, "0.6", "1", "1", "1");
                 Assert.Equal(0.6, DataExchange.tb1Value / 560 + 0.1, 9);
                 Assert.Equal(1.0, DataExchange.tb2Value / 50, 9);
-                Assert.Equal((0.8).ToString(".000000000"), Ui.Results(form)[2]);
+                string[] results = Ui.Results(form);
+                Assert.Equal((0.8).ToString(".000000000"), results[2]);
+                Assert.Equal("1.250", results[6]);
             });
         }
 
