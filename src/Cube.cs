@@ -26,33 +26,33 @@ namespace ModernPhysics
 			Gl.glPushMatrix();
 				Gl.glRotated(30, 1, 1, 0);
 				Gl.glBegin(Gl.GL_QUADS);
-					Gl.glNormal3d(x0, y1, z0);
+					Gl.glNormal3d(0, 1, 0);
 					Gl.glColor3d(0.3, 0.8, 0.7); 
 					Gl.glVertex3d(x0, y1, z0);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x1, y1, z0);
-					Gl.glNormal3d(0, -y1, 0);
+					Gl.glNormal3d(0, -1, 0);
 					Gl.glVertex3d(x0, y0, z0);
 					Gl.glVertex3d(x1, y0, z0);
 					Gl.glVertex3d(x1, y0, z1);
 					Gl.glVertex3d(x0, y0, z1);
-					Gl.glNormal3d(-x1, y0, z0);
+					Gl.glNormal3d(-1, 0, 0);
 					Gl.glVertex3d(x0, y0, z1);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x0, y1, z0);
 					Gl.glVertex3d(x0, y0, z0);
-					Gl.glNormal3d(x1, y0, z0); 
+					Gl.glNormal3d(1, 0, 0); 
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x1, y0, z1);
 					Gl.glVertex3d(x1, y0, z0);
 					Gl.glVertex3d(x1, y1, z0);
-					Gl.glNormal3d(x0, y0, z1); 
+					Gl.glNormal3d(0, 0, 1); 
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x0, y0, z1);
 					Gl.glVertex3d(x1, y0, z1);
-					Gl.glNormal3d(x0, y0, -z1);
+					Gl.glNormal3d(0, 0, -1);
 					Gl.glVertex3d(x0, y0, z0);
 					Gl.glVertex3d(x0, y1, z0);
 					Gl.glVertex3d(x1, y1, z0);
@@ -71,32 +71,32 @@ namespace ModernPhysics
 			Gl.glEnable(Gl.GL_LIGHTING);
 			Gl.glPushMatrix();
 				Gl.glBegin(Gl.GL_QUADS);
-					Gl.glNormal3d(x0, y1, z0);
+					Gl.glNormal3d(0, 1, 0);
 					Gl.glVertex3d(x0, y1, z0);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x1, y1, z0);
-					Gl.glNormal3d(0, -y1, 0);
+					Gl.glNormal3d(0, -1, 0);
 					Gl.glVertex3d(x0, y0, z0);
 					Gl.glVertex3d(x1, y0, z0);
 					Gl.glVertex3d(x1, y0, z1);
 					Gl.glVertex3d(x0, y0, z1);
-					Gl.glNormal3d(-x1, y0, z0);
+					Gl.glNormal3d(-1, 0, 0);
 					Gl.glVertex3d(x0, y0, z1);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x0, y1, z0);
 					Gl.glVertex3d(x0, y0, z0);
-					Gl.glNormal3d(x1, y0, z0); 
+					Gl.glNormal3d(1, 0, 0); 
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x1, y0, z1);
 					Gl.glVertex3d(x1, y0, z0);
 					Gl.glVertex3d(x1, y1, z0);
-					Gl.glNormal3d(x0, y0, z1); 
+					Gl.glNormal3d(0, 0, 1); 
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x0, y0, z1);
 					Gl.glVertex3d(x1, y0, z1);
-					Gl.glNormal3d(x0, y0, -z1);
+					Gl.glNormal3d(0, 0, -1);
 					Gl.glVertex3d(x0, y0, z0);
 					Gl.glVertex3d(x0, y1, z0);
 					Gl.glVertex3d(x1, y1, z0);
@@ -115,37 +115,37 @@ namespace ModernPhysics
 			Gl.glEnable(Gl.GL_LIGHTING);
 			Gl.glPushMatrix();
 				Gl.glBegin(Gl.GL_QUADS);
-					Gl.glNormal3d(x0, y1, z0);
+					Gl.glNormal3d(0, 1, 0);
 					Gl.glColor3d(0.8, 0.0, 0.7); 
 					Gl.glVertex3d(x0, y1, z0);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x1, y1, z0);
-					Gl.glNormal3d(0, -y1, 0);
+					Gl.glNormal3d(0, -1, 0);
 					Gl.glColor3d(0.8, 0.5, 0.1); 
 					Gl.glVertex3d(x0, y0, z0);
 					Gl.glVertex3d(x1, y0, z0);
 					Gl.glVertex3d(x1, y0, z1);
 					Gl.glVertex3d(x0, y0, z1);
 					Gl.glColor3d(0.2, 0.8, 0.7); 
-					Gl.glNormal3d(-x1, y0, z0);
+					Gl.glNormal3d(-1, 0, 0);
 					Gl.glVertex3d(x0, y0, z1);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x0, y1, z0);
 					Gl.glVertex3d(x0, y0, z0);
 					Gl.glColor3d(0.8, 0.0, 0.2); 
-					Gl.glNormal3d(x1, y0, z0); 
+					Gl.glNormal3d(1, 0, 0); 
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x1, y0, z1);
 					Gl.glVertex3d(x1, y0, z0);
 					Gl.glVertex3d(x1, y1, z0);
 					Gl.glColor3d(0.8, 0.0, 0.7); 
-					Gl.glNormal3d(x0, y0, z1); 
+					Gl.glNormal3d(0, 0, 1); 
 					Gl.glVertex3d(x1, y1, z1);
 					Gl.glVertex3d(x0, y1, z1);
 					Gl.glVertex3d(x0, y0, z1);
 					Gl.glVertex3d(x1, y0, z1);
-					Gl.glNormal3d(x0, y0, -z1);
+					Gl.glNormal3d(0, 0, -1);
 					Gl.glColor3d(0.8, 0.0, 0.7); 
 					Gl.glVertex3d(x0, y0, z0);
 					Gl.glVertex3d(x0, y1, z0);
@@ -202,12 +202,10 @@ namespace ModernPhysics
 		}
 
 		/// <summary>
-		/// The scaling is popped before anything is drawn, so it has no effect on later geometry.
+		/// Scales the current matrix, so what is drawn after it is enlarged.
 		/// </summary>
 		public void Scale(double factor){
-			Gl.glPushMatrix();
-				Gl.glScaled(factor,factor,factor);
-			Gl.glPopMatrix();
+			Gl.glScaled(factor,factor,factor);
 		}
 
 		/// <summary>

@@ -69,6 +69,7 @@ namespace ModernPhysics {
             System.Windows.Forms.ColorDialog dialog = new System.Windows.Forms.ColorDialog();
             dialog.FullOpen = true;
             System.Windows.Forms.DialogResult result = dialog.ShowDialog();
+            dialog.Dispose();
             // On Cancel the shared color and the swatch stay as they were.
             if (result == System.Windows.Forms.DialogResult.Cancel)
                 return;
@@ -82,6 +83,7 @@ namespace ModernPhysics {
             System.Windows.Forms.ColorDialog dialog = new System.Windows.Forms.ColorDialog();
             dialog.FullOpen = true;
             System.Windows.Forms.DialogResult result = dialog.ShowDialog();
+            dialog.Dispose();
             if (result == System.Windows.Forms.DialogResult.Cancel)
                 return;
 
@@ -105,6 +107,9 @@ namespace ModernPhysics {
                                        255, (int)(DataExchange.defaultGridColor[0] * 255), (int)(DataExchange.defaultGridColor[1] * 255), (int)(DataExchange.defaultGridColor[2] * 255));
             defaultGraphColorLabel.BackColor = System.Drawing.Color.FromArgb(
                                        255, (int)(DataExchange.defaultGraphColor[0] * 255), (int)(DataExchange.defaultGraphColor[1] * 255), (int)(DataExchange.defaultGraphColor[2] * 255));
+            // The current swatches show the defaults too, as the shared colours now hold them.
+            gridColorLabel.BackColor = defaultGridColorLabel.BackColor;
+            graphColorLabel.BackColor = defaultGraphColorLabel.BackColor;
         }
 
         //----------------------------------------------------------------------------------  

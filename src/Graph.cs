@@ -395,7 +395,6 @@ namespace ModernPhysics
 					// With a single graph the mapped values are doubled to fill the larger area.
 					Gl.glVertex3d(graphPos.x + 2*xg[i] + 0.1, 2*yg[i] + WindowWorld.graphPos.y - 2*yDiff + 0.05, 0.001);
 					}
-				Gl.glLineWidth(1f);
 				}
 			else
 				{
@@ -405,6 +404,7 @@ namespace ModernPhysics
 					}
 				}
 			Gl.glEnd();
+			Gl.glLineWidth(1f);
 			Gl.glEnable(Gl.GL_LIGHTING);
 
 			drawMainTitle(DataExchange.graphMainLabel.Text);
@@ -460,7 +460,6 @@ namespace ModernPhysics
 				Gl.glEnd();
 				}
 			Gl.glLineWidth(1f);
-			Gl.glEnd();
 			Gl.glEnable(Gl.GL_LIGHTING);
 
 			drawXTitle();
@@ -513,7 +512,7 @@ namespace ModernPhysics
 			// An xvalue of exactly 0 draws no points, only the grid and titles.
 			if(xvalue > 0)
 				{
-				while(xData[i] < xvalue)
+				while(i < NUM && xData[i] < xvalue)
 					{
 					Gl.glColor4d(DataExchange.graphColor[0], DataExchange.graphColor[1], DataExchange.graphColor[2], 1.0);
 					Gl.glVertex3d(graphPos.x + xg[i] + xDiff, yg[i] + WindowWorld.graphPos.y - yDiff, 0.01);
@@ -524,7 +523,7 @@ namespace ModernPhysics
 				}
 			if(xvalue < 0)
 				{
-				while(xData[i] > xvalue)
+				while(i < NUM && xData[i] > xvalue)
 					{
 					Gl.glColor4d(DataExchange.graphColor[0], DataExchange.graphColor[1], DataExchange.graphColor[2], 1.0);
 					Gl.glVertex3d(graphPos.x + xg[i] + xDiff, yg[i] + WindowWorld.graphPos.y - yDiff, 0.01);
@@ -559,7 +558,7 @@ namespace ModernPhysics
 			Gl.glBegin(Gl.GL_POINTS);
 			if(xvalue > 0)
 				{
-				while(xData[i] < xvalue)
+				while(i < NUM && xData[i] < xvalue)
 					{
 					Gl.glColor4d(DataExchange.graphColor[0], DataExchange.graphColor[1], DataExchange.graphColor[2], 1.0);
 					Gl.glVertex3d(graphPos.x + xg[i] + xDiff, yg[0,i] + WindowWorld.graphPos.y - yDiff, 0.01);
@@ -571,7 +570,7 @@ namespace ModernPhysics
 				}
 			if(xvalue < 0)
 				{
-				while(xData[i] > xvalue)
+				while(i < NUM && xData[i] > xvalue)
 					{
 					Gl.glColor4d(DataExchange.graphColor[0], DataExchange.graphColor[1], DataExchange.graphColor[2], 1.0);
 					Gl.glVertex3d(graphPos.x + xg[i] + xDiff, yg[0,i] + WindowWorld.graphPos.y - yDiff, 0.01);

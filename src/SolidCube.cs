@@ -52,8 +52,7 @@ namespace ModernPhysics
             Gl.glEnd();
         }
         /// <summary>
-        /// The normals here are built from corner coordinates, not unit face directions. They only
-        /// point along the faces for particular bounds, and they are not normalised.
+        /// Each face has a unit normal along an axis, whatever the bounds.
         /// </summary>
         public void Draw(double x0, double x1, double y0, double y1, double z0, double z1)
         {
@@ -63,32 +62,32 @@ namespace ModernPhysics
             Gl.glEnable(Gl.GL_LIGHTING); // Enable lighting
             Gl.glMaterialfv(Gl.GL_FRONT, Gl.GL_AMBIENT, aluminium);
             Gl.glBegin(Gl.GL_QUADS);
-            Gl.glNormal3d(x0, y1, z0);
+            Gl.glNormal3d(0, 1, 0);
             Gl.glVertex3d(x0, y1, z0);
             Gl.glVertex3d(x0, y1, z1);
             Gl.glVertex3d(x1, y1, z1);
             Gl.glVertex3d(x1, y1, z0);
-            Gl.glNormal3d(x0, -y1, z0);
+            Gl.glNormal3d(0, -1, 0);
             Gl.glVertex3d(x0, y0, z0);
             Gl.glVertex3d(x1, y0, z0);
             Gl.glVertex3d(x1, y0, z1);
             Gl.glVertex3d(x0, y0, z1);
-            Gl.glNormal3d(-x1, y0, z0);
+            Gl.glNormal3d(-1, 0, 0);
             Gl.glVertex3d(x0, y0, z1);
             Gl.glVertex3d(x0, y1, z1);
             Gl.glVertex3d(x0, y1, z0);
             Gl.glVertex3d(x0, y0, z0);
-            Gl.glNormal3d(x1, y0, z0);
+            Gl.glNormal3d(1, 0, 0);
             Gl.glVertex3d(x1, y1, z1);
             Gl.glVertex3d(x1, y0, z1);
             Gl.glVertex3d(x1, y0, z0);
             Gl.glVertex3d(x1, y1, z0);
-            Gl.glNormal3d(x0, y0, z1);
+            Gl.glNormal3d(0, 0, 1);
             Gl.glVertex3d(x1, y1, z1);
             Gl.glVertex3d(x0, y1, z1);
             Gl.glVertex3d(x0, y0, z1);
             Gl.glVertex3d(x1, y0, z1);
-            Gl.glNormal3d(x0, y0, -z1);
+            Gl.glNormal3d(0, 0, -1);
             Gl.glVertex3d(x0, y0, z0);
             Gl.glVertex3d(x0, y1, z0);
             Gl.glVertex3d(x1, y1, z0);
@@ -102,11 +101,8 @@ namespace ModernPhysics
         /// <param name="factor">Multiplies the magnitude of vertices by the value of factor</param>
         public void Scale(double factor)
         {
-            // The push and pop undo the scale immediately, so this call leaves the matrix
-            // unchanged.
-            Gl.glPushMatrix();
+            // Scales the current matrix, so what is drawn after it is enlarged.
             Gl.glScaled(factor, factor, factor);
-            Gl.glPopMatrix();
         }
 
         public void Update(double diff)

@@ -162,10 +162,10 @@ namespace ModernPhysics
             Glu.gluUnProject((double)x, (double)winY, (double)z, mvmatrix, projmatrix, viewport, out xx, out yy, out zz);
         }
         /// <summary>
-        /// The input is taken as a world point; y is offset by half the viewport height before
-        /// projecting, and the z argument is not used.
+        /// Projects a world point to window coordinates, with y = 0 at the bottom as gluProject
+        /// gives it.
         /// </summary>
-        public static void world2Screen(int x, int y, int z, ref double xw, ref double yw, ref double zw)
+        public static void world2Screen(double x, double y, double z, ref double xw, ref double yw, ref double zw)
         {
             int[] viewport = new int[4];
             double[] mvmatrix = new double[16];
@@ -174,8 +174,7 @@ namespace ModernPhysics
             Gl.glGetIntegerv(Gl.GL_VIEWPORT, viewport);
             Gl.glGetDoublev(Gl.GL_MODELVIEW_MATRIX, mvmatrix);
             Gl.glGetDoublev(Gl.GL_PROJECTION_MATRIX, projmatrix);
-            int winY = viewport[3] / 2 - y;
-            Glu.gluProject((double)x, (double)winY, 0, mvmatrix, projmatrix, viewport, out xw, out yw, out zw);
+            Glu.gluProject(x, y, z, mvmatrix, projmatrix, viewport, out xw, out yw, out zw);
         }
         /// <summary>
         /// 清空视镜

@@ -100,11 +100,8 @@ namespace ModernPhysics
         /// <param name="factor">缩放因子</param>
         public void Scale(double factor)
         {
-            // The push and pop around the scale leave the matrix unchanged, so this call has no
-            // effect on later drawing.
-            Gl.glPushMatrix();
+            // Scales the current matrix, so what is drawn after it is enlarged.
             Gl.glScaled(factor, factor, factor);
-            Gl.glPopMatrix();
         }
 
         /// <summary>

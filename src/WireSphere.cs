@@ -76,9 +76,7 @@ namespace ModernPhysics
         /// <param name="factor">缩放因子</param>
         public void Scale(double factor)
         {
-            Gl.glPushMatrix();
             Gl.glScaled(factor, factor, factor);
-            Gl.glPopMatrix();
         }
 
         /// <summary>
