@@ -106,7 +106,7 @@ namespace ModernPhysics.Tests
                 Ui.Start(form, "Particle in a Box");
                 Ui.Input(form, "2", "1", "1");
                 Assert.Equal((4 * 4.3904787212247935E-67 / (8.0 * 1.0E-31 * 1.0E-9 * 1.0E-9)).ToString("E9"), Ui.Results(form)[3]);
-                QuantumBox box = Ui.Sim<QuantumBox>(form);
+                QuantumBox box = Ui.Field<QuantumBox>(form, "sim");
                 Assert.InRange(box.tempSimenergy - 3.5, box.Ystart, box.Yend);
             });
         }
@@ -303,7 +303,7 @@ namespace ModernPhysics.Tests
                     Ui.Find<Button>(options, "defaultColorButton").PerformClick();
                     Ui.Find<Button>(options, "done").PerformClick();
                 });
-                Timer timer = (Timer)typeof(FormMain).GetField("timer1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                Timer timer = Ui.Field<Timer>(form, "timer1");
                 Assert.Equal(20, timer.Interval);
                 Assert.Equal(DataExchange.defaultGraphColor, DataExchange.graphColor);
                 DataExchange.repeat = 60;

@@ -95,11 +95,11 @@ namespace ModernPhysics.Tests
         }
 
         /// <summary>
-        /// The simulation the form runs now.
+        /// A private field of the main form, such as the simulation it runs now or its timer.
         /// </summary>
-        public static T Sim<T>(FormMain form)
+        public static T Field<T>(FormMain form, string name)
         {
-            return (T)typeof(FormMain).GetField("sim", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+            return (T)typeof(FormMain).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
