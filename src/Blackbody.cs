@@ -97,9 +97,9 @@ namespace ModernPhysics
       // hc is Planck's constant times the speed of light (J·m), and hcDivk divides it by
       // Boltzmann's constant (≈0.014388 m·K).
       hc = 1.98644544043741185e-25;
-      hcDivk = hc /1.3806503e-23;
+      hcDivk = hc /Constant.k;
       // This is 2πhc², the numerator of Planck's law in radiance per unit wavelength.
-      radLawConst = 2.0*Math.PI*hc*2.99792458E8;
+      radLawConst = 2.0*Math.PI*hc*Constant.c;
     }
 
     public void initSim(List<ArrayList> lst)

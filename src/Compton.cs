@@ -53,7 +53,7 @@ namespace ModernPhysics
         public double wavelengthnm = 0.01;
         public double wavelengthm = 1.0e-11;
         public double anglePhi = 0.1;
-        public double mass = 9.10938188E-31;
+        public double mass = Constant.me;
 
         private Photon ph = new Photon();
         private Sphere electron1 = new Sphere(0.1, 0, 0, 0);
@@ -597,16 +597,16 @@ namespace ModernPhysics
             // electron, proton, neutron, alpha. Any other value keeps the previous mass.
             switch (DataExchange.misc) {
                 case 0:
-                    mass = 9.10938188E-31;
+                    mass = Constant.me;
                     break;
                 case 1:
-                    mass = 1.67262158E-27;
+                    mass = Constant.mp;
                     break;
                 case 2:
-                    mass = 1.67492716E-27;
+                    mass = Constant.mn;
                     break;
                 case 3:
-                    mass = 6.69509748E-27;
+                    mass = Constant.ma;
                     break;
             }
 
@@ -622,7 +622,7 @@ namespace ModernPhysics
             // Compton wavelength h/(m·c). For the electron this is about 2.426e-12 m, the same
             // constant that drawGraph hard-codes. The heavier particles give values roughly 1836
             // to 7300 times smaller.
-            comptonWavelength = (6.62606876e-34) / (mass * (299792458));    // Compton wavelength
+            comptonWavelength = Constant.h / (mass * Constant.c);    // Compton wavelength
             // The shift ranges from 0 at φ = 0° to twice the Compton wavelength at φ = 180°.
             deltaLambda = comptonWavelength * (1 - cosPhi);      //change in wavelenght
 

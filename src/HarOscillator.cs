@@ -370,7 +370,7 @@ namespace ModernPhysics
             {
                 // E = (n + 1/2) h f, with h in J*s. For n = 0 at 1.0e12 Hz this gives 0.5 *
                 // 6.626e-34 * 1e12, about 3.313e-22 J.
-                energy = (n + 0.5) * (6.62606876 * 1E-34) * frequency;
+                energy = (n + 0.5) * Constant.h * frequency;
                 // The factor 1.0e20 brings joules onto the drawing scale. The example above
                 // becomes about 0.0331 units.
                 tempSimenergy = energy * scaleFactor;
@@ -862,7 +862,7 @@ namespace ModernPhysics
         public void calculate()
         {
             quantumNumber = (int)DataExchange.upDown0.Value;
-            energy = ((double)(quantumNumber) + 0.5) * (6.62606876 * 1E-34) * frequency;
+            energy = ((double)(quantumNumber) + 0.5) * Constant.h * frequency;
         }
 
         public void psifunction(int qNo, double xvalue)

@@ -393,10 +393,10 @@ namespace ModernPhysics
             // Photon energy E = h·f in joules; at the default 1e14 Hz this is about 6.63e-20 J,
             // roughly 0.41 eV, which is below every work function labelled above, so no electrons
             // appear until the frequency is raised.
-            double totalE = 6.62606876E-34 * frequency;
+            double totalE = Constant.h * frequency;
             // Converts eV to joules with the elementary charge; 1.9 eV gives about 3.04e-19 J,
             // matching a threshold frequency near 4.6e14 Hz.
-            double workFunction = workFunctioneV * 1.602176462E-19;
+            double workFunction = workFunctioneV * Constant.e;
             if (totalE > workFunction)
             {
                 if (count < 4.2 && count>=2.8)
@@ -733,7 +733,7 @@ namespace ModernPhysics
                 {
                     // Stores h·f; the work function is subtracted later in drawGraph so the curve
                     // follows whatever metal is current.
-                    energy[i]=6.62606876E-34*graph.xData[i];
+                    energy[i]=Constant.h*graph.xData[i];
                 }
             }
             if(DataExchange.graphID==2)
@@ -752,7 +752,7 @@ namespace ModernPhysics
 
                 for(int i=0;i<graph.NUM;i++)
                 {
-                    energy[i]=6.62606876E-34*graph.xData[i];
+                    energy[i]=Constant.h*graph.xData[i];
                 }
             }
             if(DataExchange.graphID==3)
@@ -891,20 +891,20 @@ namespace ModernPhysics
         {
             // KE is negative when the photon energy is below the work function; showValues relies
             // on that sign to report no emission.
-            KE = 6.62606876E-34 * frequency - ConvertUnit.e2J(workFunctioneV);
+            KE = Constant.h * frequency - ConvertUnit.e2J(workFunctioneV);
         }
 
         public void calculateWorkFn()
         {
             // Solving the same relation for the work function, it reads frequency and KE as they
             // currently stand.
-            workFunctionJ = 6.62606876E-34 * frequency - KE;
+            workFunctionJ = Constant.h * frequency - KE;
         }
 
         public void calculateThreshFreq()
         {
             // f0 = W / h; for 1.9 eV (about 3.04e-19 J) this gives about 4.6e14 Hz.
-            theresholdFreq = workFunctionJ / 6.62606876E-34;
+            theresholdFreq = workFunctionJ / Constant.h;
         }
 
         public void renderScene()
@@ -939,7 +939,7 @@ namespace ModernPhysics
 
             f.labelValueName2.Text = "Energy of Photon";
             // Photon energy in eV; at 1e14 Hz this shows about .414.
-            dVal = ConvertUnit.J2e(6.62606876E-34 * frequency);
+            dVal = ConvertUnit.J2e(Constant.h * frequency);
             f.labelValue2.Text = dVal.ToString(".000");
             f.labelUnit2.Text = "eV";
 

@@ -223,7 +223,7 @@ namespace ModernPhysics
                // This is the same h / (m v) as calculate(), sampled for v from 1.0 in steps of
                // 0.2. With NUM = 500 it reaches v = 100.8. xData and yData must hold at least NUM
                // entries.
-               this.graph.yData[i] = (6.62606876e-34 / (this.mass * x));
+               this.graph.yData[i] = (Constant.h / (this.mass * x));
                x += 0.2;
             }
             this.graph.drawRealTimeGraph(this.velocity);
@@ -258,7 +258,7 @@ namespace ModernPhysics
          // Planck's constant over momentum, lambda = h / (m v). With the defaults m = 3.0e-31 kg
          // and v = 1.0 m/s this gives about 2.2e-3 m. A velocity or mass of zero divides to
          // infinity, not an exception.
-         this.wavelength = 6.62606876e-34 / (this.mass * this.velocity);
+         this.wavelength = Constant.h / (this.mass * this.velocity);
       }
 
       // Renders the scene
