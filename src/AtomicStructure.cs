@@ -41,7 +41,7 @@ namespace ModernPhysics
 
         public AtomicStructure(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
             this.glWorld = glWorld;
         }
@@ -146,7 +146,7 @@ namespace ModernPhysics
         /// <param name="glWorld"></param>
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 

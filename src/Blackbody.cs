@@ -91,7 +91,7 @@ namespace ModernPhysics
 
       fileName = "blackbody.rtf";
 
-      glWorld.setView(1016, 706);
+      glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
       glWorld.initGl();
 
       // hc is Planck's constant times the speed of light (J·m), and hcDivk divides it by
@@ -183,7 +183,7 @@ namespace ModernPhysics
 
     public void initGLWorld(GLWorld glWorld)
     {
-      glWorld.setView(1016, 706);
+      glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
       glWorld.initGl();
     }
 

@@ -14,7 +14,7 @@ namespace ModernPhysics
     public class Compton : ISim {
 
         public Compton(GLWorld glWorld) {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 
@@ -236,7 +236,7 @@ namespace ModernPhysics
         }
 
         public void initGLWorld(GLWorld glWorld) {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 

@@ -39,7 +39,7 @@ namespace ModernPhysics
         {
             // The view is fixed at 1016 by 706, the same size initGLWorld sets again when the
             // scene is rebuilt.
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 
@@ -114,7 +114,7 @@ namespace ModernPhysics
 
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 

@@ -34,7 +34,7 @@ namespace ModernPhysics
         {
             // The view is set up here and again in initGLWorld, so a new scene draws at 1016 by
             // 706 even before initGLWorld is called.
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 
@@ -64,7 +64,7 @@ namespace ModernPhysics
 
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         } 
         public void simulateAnimate()

@@ -74,7 +74,7 @@ namespace ModernPhysics
 
         public Photoelectric(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
             this.glWorld = glWorld;
         }
@@ -227,7 +227,7 @@ namespace ModernPhysics
 
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 

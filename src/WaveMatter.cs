@@ -37,7 +37,7 @@ namespace ModernPhysics
       public WaveMatter(GLWorld glWorld)
       {
          this.glWorld = glWorld;
-         this.glWorld.setView(1016, 706);
+         this.glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
          this.glWorld.initGl();
       }
 
@@ -133,7 +133,7 @@ namespace ModernPhysics
 
       public void initGLWorld(GLWorld glWorld)
       {
-         glWorld.setView(1016, 706);
+         glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
          glWorld.initGl();
       }
 

@@ -31,7 +31,7 @@ namespace ModernPhysics
 
       public XRays(GLWorld glWorld)
       {
-         glWorld.setView(1016, 706);
+         glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
          glWorld.initGl();
       }
 
@@ -85,7 +85,7 @@ namespace ModernPhysics
 
       public void initGLWorld(GLWorld glWorld)
       {
-         glWorld.setView(1016, 706);
+         glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
          glWorld.initGl();
       }
 
