@@ -224,7 +224,7 @@ namespace ModernPhysics
             Gl.glDisable(Gl.GL_LIGHTING);
             // With the default radiusA of 0.5, B = 0.1 is the base radius of the wave around the
             // circle.
-            double B = (double)radiusA / 5;
+            double B = radiusA / 5;
             double lambda = 1;
             Gl.glPushMatrix();
             Gl.glTranslated(0, 4.15, 0);

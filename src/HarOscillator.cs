@@ -862,7 +862,7 @@ namespace ModernPhysics
         public void calculate()
         {
             quantumNumber = (int)DataExchange.upDown0.Value;
-            energy = ((double)(quantumNumber) + 0.5) * Constant.h * frequency;
+            energy = (quantumNumber + 0.5) * Constant.h * frequency;
         }
 
         public void psifunction(int qNo, double xvalue)
@@ -878,7 +878,7 @@ namespace ModernPhysics
         {
             double hn, factN, step = 0.01, root, start_x = 0.0001;
 
-            hn = Math.Pow(2, (double)n);
+            hn = Math.Pow(2, n);
             // factorial overflows int above 12, which would corrupt the prefactor for larger n.
             factN = factorial(n);
 

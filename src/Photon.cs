@@ -40,7 +40,7 @@ namespace ModernPhysics
                 // x drifts by initPhase, and the cosine phase runs 40 times faster, so the wave
                 // ripples while it travels. About 45 vertices span i from 0 to 37.7, so x covers
                 // roughly 0.38 units.
-                Gl.glVertex3d(((double)i / 100) + initPhase, Math.Cos(i + initPhase * 40) / 15, 0.0);
+                Gl.glVertex3d((i / 100) + initPhase, Math.Cos(i + initPhase * 40) / 15, 0.0);
              
             }
             Gl.glEnd();
@@ -111,7 +111,7 @@ namespace ModernPhysics
             Gl.glBegin(Gl.GL_LINE_STRIP);
             for (double i = 0.0; i < 12 * 3.142; i += 0.85)
             {
-                Gl.glVertex3d(((double)i / 100) + initPhase, Math.Cos(i + initPhase * 40) / 15, 0.0);
+                Gl.glVertex3d((i / 100) + initPhase, Math.Cos(i + initPhase * 40) / 15, 0.0);
               
             }
             Gl.glEnd();
@@ -154,7 +154,6 @@ namespace ModernPhysics
 
             Gl.glBegin(Gl.GL_LINE_STRIP);
             double width = 1.142;
-            double w = wavelength;
             for (double x = 0; x < width; x += .025)
             {
                 // The wrap check runs inside the vertex loop, so the phase can reset partway
@@ -163,7 +162,7 @@ namespace ModernPhysics
                     initPhase = 0;
                 // The phase is divided by wavelength together with the nπx term, so a larger
                 // wavelength both stretches the wave and slows its oscillation.
-                Gl.glVertex3d(x + initPhase, (amp * (Math.Sin((n * 3.142 * x + (initPhase) ) / w) )), 0.0);
+                Gl.glVertex3d(x + initPhase, (amp * (Math.Sin((n * 3.142 * x + (initPhase) ) / wavelength) )), 0.0);
 
 
             }
