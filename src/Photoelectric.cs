@@ -11,7 +11,7 @@ namespace ModernPhysics
     {
         public double workFunctioneV = 1.9;
         public double workFunctionJ;
-        public double theresholdFreq;
+        public double thresholdFreq;
         public double KE;
         public double intensity;
         public double voltage;
@@ -904,7 +904,7 @@ namespace ModernPhysics
         public void calculateThreshFreq()
         {
             // f0 = W / h; for 1.9 eV (about 3.04e-19 J) this gives about 4.6e14 Hz.
-            theresholdFreq = workFunctionJ / Constant.h;
+            thresholdFreq = workFunctionJ / Constant.h;
         }
 
         public void renderScene()
