@@ -86,7 +86,7 @@ namespace ModernPhysics
             c2 = 1.821876376e-30 / hCutSqr;
             // c3 * V0J * a * b is the dimensionless barrier factor in the band equation. With the
             // defaults it gives roughly 9.1e-31 * 2.4e-18 * 2e-10 * 1.8e-9 / 1.11e-68, about 71.
-            c3 = 9.10938188e-31 / hCutSqr;
+            c3 = Constant.me / hCutSqr;
         }
 
         //------------------------------------------ initializing Properties ----
@@ -548,7 +548,7 @@ namespace ModernPhysics
                     energy = graph.xData[i] * graph.xData[i] * c1 / (a*a);                          //J
                     barrierStrength = b * V0J;
                     alpha = Math.Sqrt(c2 * ConvertUnit.e2J(energy));
-                    P = 9.10938188e-31 * barrierStrength * a / hCutSqr;
+                    P = Constant.me * barrierStrength * a / hCutSqr;
                     graph.yy[i] = c3 * V0J * a * b * Math.Sin(graph.xData[i]) / graph.xData[i] + Math.Cos(graph.xData[i]);
                     graph.yy[NUM - i - 1] = graph.yy[i];
                 }
@@ -693,7 +693,7 @@ namespace ModernPhysics
             // the barrier strength and P as initGraph computes them.
             calculate();
             barrierStrength = b * V0J;
-            P = 9.10938188e-31 * barrierStrength * a / hCutSqr;
+            P = Constant.me * barrierStrength * a / hCutSqr;
 
             FormOutput fo = new FormOutput();
 
