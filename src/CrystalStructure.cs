@@ -54,7 +54,7 @@ public class CrystalStructure : ISim {
 
 
 	public CrystalStructure (GLWorld glWorld) {
-		glWorld.setView(1016, 706);
+		glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
 		glWorld.initGl();
 		this.glWorld	= glWorld;
 		Gl.glLineWidth(2.0f);
@@ -226,7 +226,7 @@ public class CrystalStructure : ISim {
 	}
 
 	public void initGLWorld(GLWorld glWorld) {
-		glWorld.setView(1016, 706);
+		glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
 		glWorld.initGl();
 	}
 

@@ -50,7 +50,7 @@ namespace ModernPhysics
         //------------------------------------------ Constructor ----
         public Fission(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 
@@ -109,7 +109,7 @@ namespace ModernPhysics
         //------------------------------------------------------ initializing GLWorld ----
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 

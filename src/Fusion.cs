@@ -14,7 +14,7 @@ namespace ModernPhysics
 
         public Fusion(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
         public void initSim(List<ArrayList> lst)
@@ -34,7 +34,7 @@ namespace ModernPhysics
         /// </summary>
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 

@@ -17,7 +17,7 @@ namespace ModernPhysics
 
         public NuclearModels(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
             this.glWorld = glWorld;
         }
@@ -33,7 +33,7 @@ namespace ModernPhysics
         }
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
 
         }

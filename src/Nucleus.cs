@@ -20,7 +20,7 @@ namespace ModernPhysics
         private string fileName = "nucleus.rtf";
         public Nucleus(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
             this.glWorld = glWorld;
         }
@@ -67,7 +67,7 @@ namespace ModernPhysics
         }
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
 
         }

@@ -21,7 +21,7 @@ namespace ModernPhysics
         public SolidCube solidcube = new SolidCube();
         public Particles(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
             this.glWorld = glWorld;
         }
@@ -50,7 +50,7 @@ namespace ModernPhysics
         }
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
 
         } 

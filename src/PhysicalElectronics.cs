@@ -16,7 +16,7 @@ namespace ModernPhysics
         {
             // The view is set up here and again in initGLWorld, so the scene has a 1016 x 706 view
             // whether or not initGLWorld is called later.
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
         
@@ -37,7 +37,7 @@ namespace ModernPhysics
 
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 

@@ -50,7 +50,7 @@ namespace ModernPhysics
 		public Quarks(GLWorld glWorld)
 		{
 			this.glWorld = glWorld;
-			glWorld.setView(1016, 706);
+			glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
 			glWorld.initGl();
 			y1 = -0.65;
 			y3 = -0.65;
@@ -158,7 +158,7 @@ namespace ModernPhysics
 
 		public void initGLWorld(GLWorld glWorld)
 		{
-			glWorld.setView(1016, 706);
+			glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
 			glWorld.initGl();
 		}
 

@@ -75,7 +75,7 @@ namespace ModernPhysics
         public Radioactivity(GLWorld glWorld)
         {
             this.glWorld = glWorld;
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
 
             // The alpha particle (two protons and two neutrons) is compiled once into a display
@@ -169,7 +169,7 @@ namespace ModernPhysics
 
         public void initGLWorld(GLWorld glWorld)
         {
-            glWorld.setView(1016, 706);
+            glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
             glWorld.initGl();
         }
 

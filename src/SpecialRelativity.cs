@@ -45,7 +45,7 @@ namespace ModernPhysics
 		{
 			fileName="sprelativity.rtf";
 			
-			glWorld.setView(1016,706);
+			glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
 			glWorld.initGl();
 		}
 
@@ -204,7 +204,7 @@ namespace ModernPhysics
 		
 		public void initGLWorld(GLWorld glWorld)
 		{
-			glWorld.setView(1016,706);
+			glWorld.setView(WindowWorld.screenWidth, WindowWorld.screenHeight);
 			glWorld.initGl();
 		}
 		
