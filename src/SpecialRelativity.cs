@@ -524,9 +524,9 @@ namespace ModernPhysics
 			
 			
 			// Slider values are read divided by 50, so a slider at 50 gives 1.0.
-			double l=(double)(DataExchange.tb2Value)/50;
-			double mss=(double)(DataExchange.tb3Value)/50;
-			double t=(double)(DataExchange.tb4Value)/50;
+			double l=DataExchange.tb2Value/50;
+			double mss=DataExchange.tb3Value/50;
+			double t=DataExchange.tb4Value/50;
 			
 			// graphID selects which curve is drawn; 1 is length, 2 time, 3 mass, and any other
 			// value draws none.
@@ -550,7 +550,7 @@ namespace ModernPhysics
 				}
 				// The moving marker's position follows the velocity slider, scaled by 560 and
 				// shifted by the 0.1 starting velocity.
-				graph.drawRealTimeGraph(((double)(DataExchange.tb1Value)/560)+0.1);
+				graph.drawRealTimeGraph((DataExchange.tb1Value/560)+0.1);
 				
 				Arrow.filledRight(-1.8,-1.06,0.05);
 				Arrow.filledUp(-3.1,1.1,0.05);
@@ -575,7 +575,7 @@ namespace ModernPhysics
 						graph.yData[i]=0.7;
 					}
 				}
-				graph.drawRealTimeGraph(((double)(DataExchange.tb1Value)/560)+0.1);
+				graph.drawRealTimeGraph((DataExchange.tb1Value/560)+0.1);
 					
 				Arrow.filledRight(-1.8,-1.06,0.05);
 				Arrow.filledUp(-3.1,1.1,0.05);
@@ -601,7 +601,7 @@ namespace ModernPhysics
 						graph.yData[i]=0;
 					}
 				}
-				graph.drawRealTimeGraph(((double)(DataExchange.tb1Value)/560)+0.1);
+				graph.drawRealTimeGraph((DataExchange.tb1Value/560)+0.1);
 				
 				Arrow.filledRight(-1.8,-1.06,0.05);
 				Arrow.filledUp(-3.1,1.1,0.05);
