@@ -257,7 +257,6 @@ public class CrystalStructure : ISim {
 		// below draws only the wire cube.
 		hklMask = (l << 0) | (k << 4) | (h << 8);
 
-		WireCube wcb = new WireCube();
 		Gl.glPushMatrix();
 		Gl.glTranslated(0.0, 0.0, 0.0);
 		Gl.glRotated(xAngle, 1.0, 0.0, 0.0);

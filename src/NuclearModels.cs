@@ -83,8 +83,8 @@ namespace ModernPhysics
                 for (phi = 0.0; phi < 2.0 * Math.PI; phi += 0.1570796)
                 {
                     // a is the longest dimension
-                    double alr = a * Math.Sin(theta);
-                    pt[r, c] = new Point3D(alr * Math.Cos(phi), alr * Math.Sin(phi), a * Math.Cos(theta));
+                    double ringRadius = a * Math.Sin(theta);
+                    pt[r, c] = new Point3D(ringRadius * Math.Cos(phi), ringRadius * Math.Sin(phi), a * Math.Cos(theta));
                     c++;
                 }
                 r++;

@@ -304,10 +304,10 @@ namespace ModernPhysics
 				Gl.glRotated(30,1,1,0);
 				// Sphere detail grows with the integer part of Mass: Mass 1.25 gives 22 slices,
 				// Mass 5.3 gives 30.
-				int pol=((int)Mass)*2+20;
+				int lines=((int)Mass)*2+20;
 				WireSphere eball=new WireSphere();
 				Gl.glColor3d(0.7,0,0);
-				eball.Draw(0.8,0,0,0,pol);
+				eball.Draw(0.8,0,0,0,lines);
 				Gl.glPopMatrix();
 				
 				Gl.glDisable(Gl.GL_LIGHTING);
