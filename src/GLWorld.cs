@@ -20,7 +20,7 @@ namespace ModernPhysics
 			// A zero width or height falls back to a fixed 1016 by 570 viewport, so a minimised
 			// window never gets an empty viewport.
 			if (width == 0 || height == 0){
-				Gl.glViewport(0,0, 1016, 570);
+				Gl.glViewport(0,0, WindowWorld.screenWidth, WindowWorld.screenFinalHeight);
 			}
 			else{
 				Gl.glViewport(0,0, width, height);
@@ -236,7 +236,7 @@ namespace ModernPhysics
 		public void setViewPerspective(int x, int y, int width, int height)
 		{
 					
-		    Gl.glViewport(0,0, 1016, 570);
+		    Gl.glViewport(0,0, WindowWorld.screenWidth, WindowWorld.screenFinalHeight);
 			Gl.glMatrixMode ( Gl.GL_PROJECTION );
 			Gl.glLoadIdentity();
 
@@ -254,7 +254,7 @@ namespace ModernPhysics
 		
 		public void setScreenViewPerspective()
 		{
-			Gl.glViewport(0,0, (int)(1016), (int)(706));
+			Gl.glViewport(0,0, WindowWorld.screenWidth, WindowWorld.screenHeight);
 			Gl.glMatrixMode ( Gl.GL_PROJECTION );
 			Gl.glLoadIdentity();
 			

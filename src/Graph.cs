@@ -911,10 +911,10 @@ namespace ModernPhysics
 		void drawBorder()
 		{
 			Gl.glBegin(Gl.GL_LINE_LOOP);
-				Gl.glVertex3d((double)(-5.756373937677054), 0, 0);
-				Gl.glVertex3d((double)(-5.756373937677054), -4, 0);
-				Gl.glVertex3d((double)(-5.756373937677054 + graphWidth), -4, 0);
-				Gl.glVertex3d((double)(-5.756373937677054 + graphWidth), 0, 0);
+				Gl.glVertex3d(-WindowWorld.xExt, 0, 0);
+				Gl.glVertex3d(-WindowWorld.xExt, -4, 0);
+				Gl.glVertex3d(-WindowWorld.xExt + graphWidth, -4, 0);
+				Gl.glVertex3d(-WindowWorld.xExt + graphWidth, 0, 0);
 			Gl.glEnd();
 		}
 	
