@@ -221,7 +221,7 @@ namespace ModernPhysics
             Gl.glRotated(30, 0.8, 1.0, 0.2);
             // R = 1.2·r·A^(1/3), the nuclear radius rule. For example, r = 0.1 and A = 27 give R =
             // 0.36.
-            nuclearRadius = 1.2 * nucleonRadius * Math.Pow((double)nucleons, 0.333333333);
+            nuclearRadius = 1.2 * nucleonRadius * Math.Pow(nucleons, 0.333333333);
             double r = nuclearRadius * nuclearRadius;
             double x = 0.0;
             double y = 0.0;

@@ -26,7 +26,7 @@ namespace ModernPhysics
          public static void DrawAngstrom(double x, double y)
         {
             // Wider lines for the A strokes, restored to 1 before the ring.
-            Gl.glLineWidth((float)2.0);
+            Gl.glLineWidth(2f);
             Gl.glBegin(Gl.GL_LINES);
             Gl.glVertex2d(0.00 + x, 0.000 + y);
             Gl.glVertex2d(0.06 + x, 0.150 + y);
@@ -35,7 +35,7 @@ namespace ModernPhysics
             Gl.glVertex2d(0.03 + x, 0.065 + y);
             Gl.glVertex2d(0.095 + x, 0.065 + y);
             Gl.glEnd();
-            Gl.glLineWidth((float)1.0);
+            Gl.glLineWidth(1f);
             Gl.glBegin(Gl.GL_LINE_LOOP);
             for (int i = 0; i < 12; i++)
             {

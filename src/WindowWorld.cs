@@ -159,7 +159,7 @@ namespace ModernPhysics
             Gl.glGetDoublev(Gl.GL_PROJECTION_MATRIX, projmatrix);
             // Flips the window y so that 0 is at the bottom, which is what gluUnProject expects.
             int winY = -y + viewport[3];
-            Glu.gluUnProject((double)x, (double)winY, (double)z, mvmatrix, projmatrix, viewport, out xx, out yy, out zz);
+            Glu.gluUnProject(x, winY, z, mvmatrix, projmatrix, viewport, out xx, out yy, out zz);
         }
         /// <summary>
         /// Projects a world point to window coordinates, with y = 0 at the bottom as gluProject
