@@ -8,7 +8,7 @@ namespace ModernPhysics.Tests
     /// Each simulation picked from the menu of the main form, its timer ticking, and what it then
     /// shows or computes.
     /// </summary>
-    public class HostTests
+    public class SimulationTests
     {
         static void Press(FormMain form, int button)
         {

@@ -4,9 +4,10 @@ using Xunit;
 namespace ModernPhysics.Tests
 {
     /// <summary>
-    /// The slips that gave wrong results or threw, each through the simulation as it runs.
+    /// The values the simulations compute, keep and reset, each through the simulation as it
+    /// runs.
     /// </summary>
-    public class SlipTests
+    public class ResultTests
     {
         [Fact]
         public void ComptonDrawsWavelengthsPast504nm()
