@@ -31,7 +31,7 @@ namespace ModernPhysics
         /// </summary>
         public int gate;
         private Sphere sp = new Sphere(0.1, 0, 0.0, 0.0);
-        private Sphere nucr1 = new Sphere(0.1, -5.0, -0.5, 0.0);
+        private Sphere incomingNeutron = new Sphere(0.1, -5.0, -0.5, 0.0);
         private Sphere neutron1 = new Sphere(0.1, 0.0, 0, 0.0);
         private Sphere neutron2 = new Sphere(0.1, 0.0, 0, 0.0);
         private Sphere neutron3 = new Sphere(0.1, 0.0, 0, 0.0);
@@ -140,7 +140,7 @@ namespace ModernPhysics
 
                 Gl.glPushMatrix();
                 Gl.glTranslated(0.1 + count, 0.0, 0.0);
-                nucr1.Draw2();
+                incomingNeutron.Draw2();
                 count += 0.05;
                 Gl.glPopMatrix();
             }
@@ -149,7 +149,7 @@ namespace ModernPhysics
             {
                 Gl.glPushMatrix();
                 Gl.glTranslated(0.1 + count, 0.0, 0.0);
-                nucr1.Draw2();
+                incomingNeutron.Draw2();
                 count += 0.05;
                 Gl.glPopMatrix();
             }
