@@ -28,7 +28,8 @@ namespace ModernPhysics
 
         /// <summary>
         /// The quantity behind a track bar: at bar position p the value label shows start + step * p
-        /// in format, and the simulation's field gets that value times factor.
+        /// in format, and the simulation's field gets that value times factor. A bar may set more
+        /// than one field, as Energy Bands' barrier height sets V0 in eV and V0J in joules.
         /// </summary>
         class Quantity
         {
@@ -65,6 +66,7 @@ namespace ModernPhysics
             new Quantity(typeof(EnergyBands), 0, "b", 18.0, 0.1, 1.0e-10, "0.0"),
             new Quantity(typeof(EnergyBands), 1, "a", 2.0, 0.02, 1.0e-10, "0.0#"),
             new Quantity(typeof(EnergyBands), 2, "V0", 15.0, 0.1, 1, "0.0"),
+            new Quantity(typeof(EnergyBands), 2, "V0J", 15.0, 0.1, Constant.e, "0.0"),
             new Quantity(typeof(SpecialRelativity), 0, "velocity", 0.1, 1.0 / 560, 1, "0.0##c"),
             new Quantity(typeof(SpecialRelativity), 1, "Length0", 0, 1.0 / 50, 1, "0.##"),
             new Quantity(typeof(SpecialRelativity), 2, "Mass0", 0, 1.0 / 50, 1, "0.##"),
@@ -413,9 +415,6 @@ namespace ModernPhysics
                 quantity.sim.GetField(quantity.field).SetValue(sim, value * quantity.factor);
                 ((Label)lst[Ctrl.LABEL][3 * bar + 2]).Text = value.ToString(quantity.format);
             }
-            EnergyBands bands = sim as EnergyBands;
-            if (bands != null)
-                bands.V0J = ConvertUnit.e2J(bands.V0);
         }
 
         private void timer1_Tick(object sender, EventArgs e)
